@@ -33,11 +33,11 @@ namespace BraveVan
         {
             switch (adType)
             {
-                case AdvertisType.AD_TYPE_AD1:
+                case AdvertisType.Banner:
                     return false;
-                case AdvertisType.AD_TYPE_AD2:
+                case AdvertisType.Interstitial:
                     return false;
-                case AdvertisType.AD_TYPE_AD3:
+                case AdvertisType.Video:
 
                     // Only the AD3 slot uses the video ad, and only once it reports Ready; before
                     // InitMSAD it is null, so this returns false.
@@ -59,11 +59,11 @@ namespace BraveVan
             {
                 switch (adType)
                 {
-                    case AdvertisType.AD_TYPE_AD1:
+                    case AdvertisType.Banner:
                         break;
-                    case AdvertisType.AD_TYPE_AD2:
+                    case AdvertisType.Interstitial:
                         break;
-                    case AdvertisType.AD_TYPE_AD3:
+                    case AdvertisType.Video:
                         // Stores the callback before showing, so the Cancelled or Completed
                         // handler can report the result.
                         myInterAD_MS_CallBack = callback;
@@ -86,11 +86,11 @@ namespace BraveVan
         {
             switch (adType)
             {
-                case AdvertisType.AD_TYPE_AD1:
+                case AdvertisType.Banner:
                     break;
-                case AdvertisType.AD_TYPE_AD2:
+                case AdvertisType.Interstitial:
                     break;
-                case AdvertisType.AD_TYPE_AD3:
+                case AdvertisType.Video:
 
                     // Clears only the callback and does not close the ad; a playing video still
                     // finishes, but its result is then not reported.
@@ -109,7 +109,7 @@ namespace BraveVan
             && !string.IsNullOrWhiteSpace(adUnitID))
             {
                 // Only AD3 is set up; any other type is logged and refused.
-                if (adType == AdvertisType.AD_TYPE_AD3)
+                if (adType == AdvertisType.Video)
                 {
                     // Calling this again makes a new ad; the old one keeps its handlers and may
                     // still request ads.
@@ -175,13 +175,13 @@ namespace BraveVan
         {
             switch (adType)
             {
-                case AdvertisType.AD_TYPE_AD1:
+                case AdvertisType.Banner:
 
                     return false;
                    
-                case AdvertisType.AD_TYPE_AD2:
+                case AdvertisType.Interstitial:
                     return false;
-                case AdvertisType.AD_TYPE_AD3:
+                case AdvertisType.Video:
 
                     return false;
                 default:
@@ -196,12 +196,12 @@ namespace BraveVan
             {
                 switch (adType)
                 {
-                    case AdvertisType.AD_TYPE_AD1:
+                    case AdvertisType.Banner:
                         break;
                         
-                    case AdvertisType.AD_TYPE_AD2:
+                    case AdvertisType.Interstitial:
                         break;
-                    case AdvertisType.AD_TYPE_AD3:
+                    case AdvertisType.Video:
 
                         break;
                     default:
@@ -216,11 +216,11 @@ namespace BraveVan
         {
             switch (adType)
             {
-                case AdvertisType.AD_TYPE_AD1:
+                case AdvertisType.Banner:
                     break;
-                case AdvertisType.AD_TYPE_AD2:
+                case AdvertisType.Interstitial:
                     break;
-                case AdvertisType.AD_TYPE_AD3:
+                case AdvertisType.Video:
 
                     myInterAD_LoopMe_CallBack = null;
                     break;
@@ -300,15 +300,15 @@ namespace BraveVan
         {
             switch (channel)
             {
-                case SNSChannel.SinaWeibo:
+                case SNSChannel.SNS_C_SinaWeiboWeb:
                     return new SinaWeiboClient(umengKey);
-                case SNSChannel.Renren:
+                case SNSChannel.SNS_C_RenRen:
                     return new RenrenClient(umengKey);
-                case SNSChannel.QQWeibo:
+                case SNSChannel.SNS_C_QQWeibo:
                     return new TencentWeiboClient(umengKey);
-                case SNSChannel.Qzone:
+                case SNSChannel.SNS_C_QZone:
                     return new QzoneClient(umengKey);
-                case SNSChannel.Douban:
+                case SNSChannel.SNS_C_DouBan:
                     return new DoubanClient(umengKey);
                 default:
                     return null;

@@ -265,7 +265,7 @@ namespace BraveVan
                     {
                         // Consumables always map to Consumable whatever their license. Other types
                         // map to Purchased or NotPurchased from the license's IsActive.
-                        PurductInfoData _data = new PurductInfoData(Instance.ms_productInfo.ProductListings[key].Name, Instance.ms_productInfo.ProductListings[key].FormattedPrice, Instance.ms_productInfo.ProductListings[key].ProductType == ProductType.Consumable ? PurchaseState.Consumable : Instance.ms_purchaseInfo.ProductLicenses[key].IsActive ? PurchaseState.Purchased : PurchaseState.NotPurchased);
+                        PurductInfoData _data = new PurductInfoData(Instance.ms_productInfo.ProductListings[key].Name, Instance.ms_productInfo.ProductListings[key].FormattedPrice, Instance.ms_productInfo.ProductListings[key].ProductType == ProductType.Consumable ? PurchaseState.Consumables : Instance.ms_purchaseInfo.ProductLicenses[key].IsActive ? PurchaseState.HasPurchased : PurchaseState.NotPurchased);
                         Instance.ms_productInfoFix.Add(key, _data);
                     }
                 }

@@ -1,0 +1,69 @@
+// Stand-in for the Microsoft Advertising SDK (Microsoft.Advertising.WinRT.UI): no ad server is
+// reached. An ad is Ready after a request; shown, it raises Completed, or Cancelled when a test has
+// set CancelWhenShown.
+using System;
+
+namespace Microsoft.Advertising.WinRT.UI
+{
+    public enum AdType
+    {
+        Display = 0,
+        Video = 1,
+    }
+
+    public enum InterstitialAdState
+    {
+        NotReady = 0,
+        Ready = 1,
+        Showing = 2,
+        Closed = 3,
+    }
+
+    public enum ErrorCode
+    {
+        Unknown = 0,
+        NoAdAvailable = 1,
+    }
+
+    public sealed class AdErrorEventArgs : EventArgs
+    {
+        public ErrorCode ErrorCode { get; internal set; }
+        public string ErrorMessage { get; internal set; }
+    }
+
+    public sealed class InterstitialAd
+    {
+        /// <summary>When true, a shown ad is cancelled instead of completed.</summary>
+        public static bool CancelWhenShown { get; set; }
+
+        public event EventHandler<object> AdReady;
+#pragma warning disable CS0067 // no ad server, so no request fails
+        public event EventHandler<AdErrorEventArgs> ErrorOccurred;
+#pragma warning restore CS0067
+        public event EventHandler<object> Cancelled;
+        public event EventHandler<object> Completed;
+
+        public InterstitialAdState State { get; private set; }
+        public AdType RequestedType { get; private set; }
+        public string ApplicationId { get; private set; }
+        public string AdUnitId { get; private set; }
+
+        public void RequestAd(AdType adType, string applicationId, string adUnitId)
+        {
+            RequestedType = adType;
+            ApplicationId = applicationId;
+            AdUnitId = adUnitId;
+            State = InterstitialAdState.Ready;
+            AdReady?.Invoke(this, null);
+        }
+
+        public void Show()
+        {
+            State = InterstitialAdState.Closed;
+            if (CancelWhenShown)
+                Cancelled?.Invoke(this, null);
+            else
+                Completed?.Invoke(this, null);
+        }
+    }
+}

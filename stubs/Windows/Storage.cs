@@ -1,0 +1,196 @@
+// Stand-in for Windows.Storage: the app's settings containers are kept in memory and its local and
+// roaming folders are real directories under one root (WINDOWS_APPDATA_ROOT, or the temp folder).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+
+namespace Windows.Storage
+{
+    public enum CreationCollisionOption
+    {
+        GenerateUniqueName = 0,
+        ReplaceExisting = 1,
+        FailIfExists = 2,
+        OpenIfExists = 3,
+    }
+
+    public interface IStorageItem
+    {
+        string Name { get; }
+        string Path { get; }
+    }
+
+    /// <summary>The values of a settings container: a missing key reads as null, Add throws on a duplicate.</summary>
+    public sealed class ApplicationDataContainerSettings : Dictionary<string, object>
+    {
+        public new object this[string key]
+        {
+            get { object value; return TryGetValue(key, out value) ? value : null; }
+            set { base[key] = value; }
+        }
+    }
+
+    public sealed class ApplicationDataContainer
+    {
+        public ApplicationDataContainerSettings Values { get; } = new ApplicationDataContainerSettings();
+    }
+
+    public sealed class ApplicationData
+    {
+        private static ApplicationData _current;
+
+        public static ApplicationData Current
+        {
+            get { return _current ?? (_current = new ApplicationData()); }
+        }
+
+        private ApplicationData()
+        {
+            string root = Environment.GetEnvironmentVariable("WINDOWS_APPDATA_ROOT");
+            if (string.IsNullOrWhiteSpace(root))
+            {
+                string app = (Assembly.GetEntryAssembly()?.GetName().Name) ?? "app";
+                root = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "ApplicationData", app);
+            }
+            LocalFolder = new StorageFolder(Directory.CreateDirectory(global::System.IO.Path.Combine(root, "LocalState")).FullName);
+            RoamingFolder = new StorageFolder(Directory.CreateDirectory(global::System.IO.Path.Combine(root, "RoamingState")).FullName);
+        }
+
+        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer();
+        public ApplicationDataContainer RoamingSettings { get; } = new ApplicationDataContainer();
+        public StorageFolder LocalFolder { get; }
+        public StorageFolder RoamingFolder { get; }
+    }
+
+    public sealed class StorageFolder : IStorageItem
+    {
+        public StorageFolder(string path)
+        {
+            Path = path;
+        }
+
+        public string Path { get; }
+        public string Name { get { return global::System.IO.Path.GetFileName(Path.TrimEnd(global::System.IO.Path.DirectorySeparatorChar)); } }
+
+        public Task<StorageFolder> GetFolderAsync(string name)
+        {
+            return Task.Run(() =>
+            {
+                string path = global::System.IO.Path.Combine(Path, name);
+                if (!Directory.Exists(path))
+                    throw new FileNotFoundException("The system cannot find the file specified.", path);
+                return new StorageFolder(path);
+            });
+        }
+
+        public Task<StorageFile> GetFileAsync(string name)
+        {
+            return Task.Run(() =>
+            {
+                string path = global::System.IO.Path.Combine(Path, name);
+                if (!File.Exists(path))
+                    throw new FileNotFoundException("The system cannot find the file specified.", path);
+                return new StorageFile(path);
+            });
+        }
+
+        public Task<StorageFile> CreateFileAsync(string desiredName, CreationCollisionOption options)
+        {
+            return Task.Run(() =>
+            {
+                string path = global::System.IO.Path.Combine(Path, desiredName);
+                if (File.Exists(path))
+                {
+                    switch (options)
+                    {
+                        case CreationCollisionOption.FailIfExists:
+                            throw new IOException("Cannot create a file when that file already exists.");
+                        case CreationCollisionOption.ReplaceExisting:
+                            File.WriteAllBytes(path, new byte[0]);
+                            break;
+                        case CreationCollisionOption.GenerateUniqueName:
+                            string stem = global::System.IO.Path.GetFileNameWithoutExtension(desiredName), ext = global::System.IO.Path.GetExtension(desiredName);
+                            for (int i = 2; File.Exists(path); i++)
+                                path = global::System.IO.Path.Combine(Path, stem + " (" + i + ")" + ext);
+                            File.WriteAllBytes(path, new byte[0]);
+                            break;
+                    }
+                }
+                else
+                {
+                    File.WriteAllBytes(path, new byte[0]);
+                }
+                return new StorageFile(path);
+            });
+        }
+    }
+
+    public sealed class StorageFile : IStorageItem
+    {
+        public StorageFile(string path)
+        {
+            Path = path;
+        }
+
+        public string Path { get; }
+        public string Name { get { return global::System.IO.Path.GetFileName(Path); } }
+    }
+
+    public static class FileIO
+    {
+        public static Task WriteBytesAsync(IStorageItem file, byte[] buffer)
+        {
+            return Task.Run(() => File.WriteAllBytes(file.Path, buffer));
+        }
+
+        public static Task WriteTextAsync(IStorageItem file, string contents)
+        {
+            return Task.Run(() => File.WriteAllText(file.Path, contents));
+        }
+
+        public static Task<string> ReadTextAsync(IStorageItem file)
+        {
+            return Task.Run(() => File.ReadAllText(file.Path));
+        }
+    }
+}
+
+namespace System.IO
+{
+    using global::Windows.Storage;
+
+    /// <summary>Stand-in for the stream extensions of StorageFile that .NET 10 no longer has.</summary>
+    public static class WindowsRuntimeStorageExtensions
+    {
+        public static Task<Stream> OpenStreamForReadAsync(this StorageFile file)
+        {
+            return Task.Run(() => (Stream)new FileStream(file.Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+        }
+
+        public static Task<Stream> OpenStreamForWriteAsync(this StorageFile file)
+        {
+            return Task.Run(() => (Stream)new FileStream(file.Path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read));
+        }
+    }
+}
+
+namespace System
+{
+    using System.Threading.Tasks;
+
+    /// <summary>Stand-in for the AsTask extensions: the stand-in's operations already are tasks.</summary>
+    public static class WindowsRuntimeSystemExtensions
+    {
+        public static Task<TResult> AsTask<TResult>(this Task<TResult> source)
+        {
+            return source;
+        }
+
+        public static Task AsTask(this Task source)
+        {
+            return source;
+        }
+    }
+}
