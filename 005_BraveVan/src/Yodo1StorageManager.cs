@@ -117,7 +117,7 @@ namespace BraveVan
 
         public static byte[] GetBytes(string key)
         {
-            return (!Instance._hasInit || !Instance.localSettings.Values.ContainsKey(key)) ? null : (byte[])Instance.localSettings.Values[key];
+            return (!Instance._hasInit || !Instance.currentSettings.Values.ContainsKey(key)) ? null : (byte[])Instance.currentSettings.Values[key];
         }
 
         public static string GetString(string key, string defaultValue)

@@ -1,6 +1,6 @@
 // Stand-in for the Microsoft Advertising SDK (Microsoft.Advertising.WinRT.UI): no ad server is
-// reached. An ad is Ready after a request; shown, it raises Completed, or Cancelled when a test has
-// set CancelWhenShown.
+// reached. An ad is Ready after a request; once shown, it raises Completed or Cancelled when a test
+// calls Finish on it.
 using System;
 
 namespace Microsoft.Advertising.WinRT.UI
@@ -33,8 +33,8 @@ namespace Microsoft.Advertising.WinRT.UI
 
     public sealed class InterstitialAd
     {
-        /// <summary>When true, a shown ad is cancelled instead of completed.</summary>
-        public static bool CancelWhenShown { get; set; }
+        /// <summary>The ad shown last.</summary>
+        public static InterstitialAd LastShown { get; private set; }
 
         public event EventHandler<object> AdReady;
 #pragma warning disable CS0067 // no ad server, so no request fails
@@ -59,11 +59,18 @@ namespace Microsoft.Advertising.WinRT.UI
 
         public void Show()
         {
+            State = InterstitialAdState.Showing;
+            LastShown = this;
+        }
+
+        /// <summary>The viewer watches the video to its end (Completed) or closes it early (Cancelled).</summary>
+        public void Finish(bool completed)
+        {
             State = InterstitialAdState.Closed;
-            if (CancelWhenShown)
-                Cancelled?.Invoke(this, null);
-            else
+            if (completed)
                 Completed?.Invoke(this, null);
+            else
+                Cancelled?.Invoke(this, null);
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using BraveVan;
 using Windows.UI.Xaml.Controls;
@@ -33,5 +36,29 @@ namespace FrontEnd.Tests.BraveVan
                 Thread.Sleep(25);
             Assert.True(condition());
         }
+
+        /// <summary>Runs body against a new, not yet started instance of a manager, then puts the live one back.</summary>
+        public static void BeforeInit<T>(Action body)
+        {
+            FieldInfo field = typeof(T).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object live = field.GetValue(null);
+            field.SetValue(null, null);
+            try { body(); }
+            finally { field.SetValue(null, live); }
+        }
+    }
+
+    /// <summary>Collects what the SDK logs while it is alive.</summary>
+    sealed class LogCapture : TraceListener
+    {
+        public readonly StringBuilder Text = new StringBuilder();
+
+        public LogCapture() { Trace.Listeners.Add(this); }
+
+        public override void Write(string message) { Text.Append(message); }
+
+        public override void WriteLine(string message) { Text.AppendLine(message); }
+
+        protected override void Dispose(bool disposing) { Trace.Listeners.Remove(this); base.Dispose(disposing); }
     }
 }
