@@ -25,7 +25,8 @@ namespace FrontEnd.Tests.BraveVan
                     return;
                 Yodo1WSAManager.InitWithUIThread();
                 Yodo1WSAManager.Init(new Page(), new Yodo1WPSupporter());
-                WaitFor(() => Yodo1PurchaseManager.GetLocalProduct_MS() != null);
+                // The store channel is added last, after the listing has loaded.
+                WaitFor(() => Yodo1PurchaseManager.Instance.PurchaseLocalProvider.Contains(PurchaseChannel.Purchase_MS));
                 started = true;
             }
         }
