@@ -1,6 +1,13 @@
 using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using BraveVan;
+using TorriVio.DataSource;
+using TorriVio.Network;
+using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 
 namespace Example
@@ -21,6 +28,38 @@ namespace Example
                 Thread.Sleep(50);
             Console.WriteLine("BraveVan product remove_ads: " + Yodo1PurchaseManager.GetLocalProductName_MS("remove_ads") + " at " + Yodo1PurchaseManager.GetLocalProductPrice_MS("remove_ads"));
             Console.WriteLine("BraveVan switch Basic_Purchase_S: " + Yodo1WSAManager.GetLocalSwitch("Basic_Purchase_S"));
+
+            // TorriVio: the app's frame shows the page that holds the ad, and the ad opens its page.
+            // Its page has no script engine here, so the example opens the addresses its script would.
+            var frame = new Frame();
+            Window.Current.Content = frame;
+            frame.Navigate(typeof(Page), null);
+            frame.Navigate(typeof(Page), null);
+            var ad = new AdDataSource(new AdConfiguration { AdUri = new Uri("http://localhost/ad.html") });
+            ad.AdSucceeded += (s, e) => Console.WriteLine("TorriVio ad reported success");
+            ad.OnNavigatedTo(frame);
+            ad.WebView.Navigate(new Uri("ms-appx-web://webview/success"));
+
+            // The ad's video, served from this machine.
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string server = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
+            port.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(server);
+            listener.Start();
+            listener.GetContextAsync().ContinueWith(t => { t.Result.Response.OutputStream.Write(new byte[1024], 0, 1024); t.Result.Response.Close(); }, TaskContinuationOptions.OnlyOnRanToCompletion);
+            ad.WebView.Navigate(new Uri("ms-appx-web://video/load?src=" + WebUtility.UrlEncode(server + "clip.mp4")));
+            for (int i = 0; i < 100 && !ad.WebView.InvokedScripts.Any(s => !s.Value[0].Contains("BUFFERING")); i++)
+                Thread.Sleep(50);
+            listener.Close();
+            foreach (var script in ad.WebView.InvokedScripts)
+                Console.WriteLine("TorriVio to the ad's page: " + script.Value.Single());
+            Console.WriteLine("TorriVio video file: " + (ad.VideoFile == null ? "none" : ad.VideoFile.Path));
+
+            ad.WebView.Navigate(new Uri("http://localhost/terms"));
+            Console.WriteLine("TorriVio link opened in: " + frame.Content.GetType().Name);
+            ad.OnNavigatedFrom(null).Wait();
         }
     }
 }

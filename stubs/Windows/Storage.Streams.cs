@@ -1,8 +1,28 @@
-// Stand-in for Windows.Storage.Streams: a buffer of bytes and a reader over it.
+// Stand-in for Windows.Storage.Streams: a buffer of bytes and a reader over it, and a file's stream.
 using System;
+using System.IO;
 
 namespace Windows.Storage.Streams
 {
+    public interface IRandomAccessStream : IDisposable
+    {
+    }
+
+    internal sealed class FileRandomAccessStream : IRandomAccessStream
+    {
+        private readonly FileStream stream;
+
+        internal FileRandomAccessStream(FileStream stream)
+        {
+            this.stream = stream;
+        }
+
+        public void Dispose()
+        {
+            stream.Dispose();
+        }
+    }
+
     public interface IBuffer
     {
         uint Length { get; }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
+using Windows.Storage.FileProperties;
+using Windows.Storage.Streams;
 
 namespace Windows.Storage
 {
@@ -16,10 +18,21 @@ namespace Windows.Storage
         OpenIfExists = 3,
     }
 
+    public enum FileAccessMode
+    {
+        Read = 0,
+        ReadWrite = 1,
+    }
+
     public interface IStorageItem
     {
         string Name { get; }
         string Path { get; }
+    }
+
+    public interface IStorageFile : IStorageItem
+    {
+        Task<BasicProperties> GetBasicPropertiesAsync();
     }
 
     /// <summary>The values of a settings container: a missing key reads as null, Add throws on a duplicate.</summary>
@@ -96,6 +109,23 @@ namespace Windows.Storage
             });
         }
 
+        /// <summary>Only OpenIfExists and FailIfExists are kept; the other options open the folder too.</summary>
+        public Task<StorageFolder> CreateFolderAsync(string desiredName, CreationCollisionOption options)
+        {
+            return Task.Run(() =>
+            {
+                string path = global::System.IO.Path.Combine(Path, desiredName);
+                if (options == CreationCollisionOption.FailIfExists && Directory.Exists(path))
+                    throw new IOException("Cannot create a file when that file already exists.");
+                return new StorageFolder(Directory.CreateDirectory(path).FullName);
+            });
+        }
+
+        public Task DeleteAsync()
+        {
+            return Task.Run(() => Directory.Delete(Path, true));
+        }
+
         public Task<StorageFile> CreateFileAsync(string desiredName, CreationCollisionOption options)
         {
             return Task.Run(() =>
@@ -127,7 +157,7 @@ namespace Windows.Storage
         }
     }
 
-    public sealed class StorageFile : IStorageItem
+    public sealed class StorageFile : IStorageFile
     {
         public StorageFile(string path)
         {
@@ -136,6 +166,32 @@ namespace Windows.Storage
 
         public string Path { get; }
         public string Name { get { return global::System.IO.Path.GetFileName(Path); } }
+
+        /// <summary>The MIME type of the file's extension, from the few types the parts handle.</summary>
+        public string ContentType
+        {
+            get
+            {
+                switch (global::System.IO.Path.GetExtension(Path).ToLowerInvariant())
+                {
+                    case ".mp4": return "video/mp4";
+                    case ".wmv": return "video/x-ms-wmv";
+                    default: return "application/octet-stream";
+                }
+            }
+        }
+
+        public Task<IRandomAccessStream> OpenAsync(FileAccessMode accessMode)
+        {
+            return Task.Run(() => (IRandomAccessStream)new FileRandomAccessStream(accessMode == FileAccessMode.Read
+                ? new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)
+                : new FileStream(Path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read)));
+        }
+
+        public Task<BasicProperties> GetBasicPropertiesAsync()
+        {
+            return Task.Run(() => new BasicProperties((ulong)new FileInfo(Path).Length));
+        }
     }
 
     public static class FileIO
@@ -178,6 +234,7 @@ namespace System.IO
 
 namespace System
 {
+    using System.Threading;
     using System.Threading.Tasks;
 
     /// <summary>Stand-in for the AsTask extensions: the stand-in's operations already are tasks.</summary>
@@ -191,6 +248,13 @@ namespace System
         public static Task AsTask(this Task source)
         {
             return source;
+        }
+
+        /// <summary>The operation's task; the token cancels the operation.</summary>
+        public static Task<TResult> AsTask<TResult, TProgress>(this global::Windows.Foundation.IAsyncOperationWithProgress<TResult, TProgress> source, CancellationToken cancellationToken)
+        {
+            cancellationToken.Register(source.Cancel);
+            return ((global::Windows.Foundation.AsyncOperationWithProgress<TResult, TProgress>)source).Task;
         }
     }
 }

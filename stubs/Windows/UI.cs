@@ -1,6 +1,6 @@
 // Stand-in for the Windows.UI types the parts use: the dispatcher runs each handler at once on the
-// calling thread, and a page carries its dispatcher. Namespaces the code only imports hold one
-// empty type each.
+// calling thread, and a page carries its dispatcher, its content and the hooks its frame calls.
+// Namespaces the code only imports hold one empty type each.
 using System.Threading.Tasks;
 
 namespace Windows.UI.Core
@@ -14,6 +14,11 @@ namespace Windows.UI.Core
     }
 
     public delegate void DispatchedHandler();
+
+    public sealed class CoreWindow
+    {
+        public CoreDispatcher Dispatcher { get; } = new CoreDispatcher();
+    }
 
     public sealed class CoreDispatcher
     {
@@ -35,8 +40,21 @@ namespace Windows.UI.Xaml
 
 namespace Windows.UI.Xaml.Controls
 {
-    public class Page : Windows.UI.Xaml.DependencyObject
+    public class Page : Windows.UI.Xaml.UIElement
     {
+        public Windows.UI.Xaml.UIElement Content { get; set; }
+        public AppBar BottomAppBar { get; set; }
+        public Windows.UI.Xaml.Navigation.NavigationCacheMode NavigationCacheMode { get; set; }
+
+        /// <summary>Called by the frame when the page is shown.</summary>
+        protected internal virtual void OnNavigatedTo(Windows.UI.Xaml.Navigation.NavigationEventArgs e)
+        {
+        }
+
+        /// <summary>Called by the frame before the page is left.</summary>
+        protected internal virtual void OnNavigatingFrom(Windows.UI.Xaml.Navigation.NavigatingCancelEventArgs e)
+        {
+        }
     }
 }
 

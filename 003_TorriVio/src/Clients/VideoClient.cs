@@ -14,6 +14,7 @@ using Windows.UI.Xaml.Media;
 
 using TorriVio.DataSource;
 using TorriVio.Utility;
+using ErrorEventArgs = TorriVio.Utility.ErrorEventArgs;
 
 namespace TorriVio.Clients
 {

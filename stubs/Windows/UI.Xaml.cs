@@ -1,0 +1,418 @@
+// Stand-in for Windows.UI.Xaml: the window, frames and pages, routed events and a timer that ticks on
+// a pool thread. There is no renderer: the web view has no script engine (it raises its navigation
+// events, keeps its history and the scripts it was given) and the media element has no decoder (it
+// keeps its state, moves its position while playing and ends after the length its loader set).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Windows.Foundation;
+using Windows.Storage.Streams;
+using Windows.UI.Xaml.Media;
+using Windows.UI.Xaml.Navigation;
+
+namespace Windows.UI.Xaml
+{
+    public class UIElement : DependencyObject
+    {
+        public double Opacity { get; set; } = 1.0;
+    }
+
+    /// <summary>The one window of the app.</summary>
+    public sealed class Window
+    {
+        public static Window Current { get; } = new Window();
+
+        public UIElement Content { get; set; }
+    }
+
+    public class RoutedEventArgs : EventArgs
+    {
+    }
+
+    public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+
+    public struct Duration
+    {
+        public Duration(TimeSpan timeSpan)
+        {
+            TimeSpan = timeSpan;
+        }
+
+        public TimeSpan TimeSpan { get; }
+    }
+
+    /// <summary>Raises Tick every Interval, on a pool thread, from Start until Stop.</summary>
+    public class DispatcherTimer
+    {
+        private Timer timer;
+
+        public TimeSpan Interval { get; set; }
+
+        public event EventHandler<object> Tick;
+
+        public void Start()
+        {
+            Stop();
+            timer = new Timer(_ => Tick?.Invoke(this, null), null, Interval, Interval);
+        }
+
+        public void Stop()
+        {
+            timer?.Dispose();
+            timer = null;
+        }
+    }
+}
+
+namespace Windows.UI.Xaml.Media
+{
+    public enum Stretch
+    {
+        None = 0,
+        Fill = 1,
+        Uniform = 2,
+        UniformToFill = 3,
+    }
+
+    public enum MediaElementState
+    {
+        Closed = 0,
+        Opening = 1,
+        Buffering = 2,
+        Playing = 3,
+        Paused = 4,
+        Stopped = 5,
+    }
+}
+
+namespace Windows.UI.Xaml.Navigation
+{
+    public enum NavigationCacheMode
+    {
+        Disabled = 0,
+        Required = 1,
+        Enabled = 2,
+    }
+
+    public sealed class NavigationEventArgs
+    {
+        public NavigationEventArgs(object parameter)
+        {
+            Parameter = parameter;
+        }
+
+        public object Parameter { get; }
+    }
+
+    public sealed class NavigatingCancelEventArgs
+    {
+    }
+}
+
+namespace Windows.UI.Xaml.Controls
+{
+    /// <summary>Shows one page at a time and keeps the pages left behind, with their parameters, for GoBack.</summary>
+    public class Frame : UIElement
+    {
+        private readonly Stack<KeyValuePair<Page, object>> backStack = new Stack<KeyValuePair<Page, object>>();
+        private object parameter;
+
+        public object Content { get; private set; }
+
+        public bool CanGoBack
+        {
+            get { return backStack.Count > 0; }
+        }
+
+        public bool Navigate(Type sourcePageType, object parameter)
+        {
+            Page page = (Page)Activator.CreateInstance(sourcePageType);
+            Page current = Content as Page;
+            if (current != null)
+            {
+                current.OnNavigatingFrom(new NavigatingCancelEventArgs());
+                backStack.Push(new KeyValuePair<Page, object>(current, this.parameter));
+            }
+            Show(page, parameter);
+            return true;
+        }
+
+        public void GoBack()
+        {
+            ((Page)Content).OnNavigatingFrom(new NavigatingCancelEventArgs());
+            KeyValuePair<Page, object> entry = backStack.Pop();
+            Show(entry.Key, entry.Value);
+        }
+
+        private void Show(Page page, object parameter)
+        {
+            Content = page;
+            this.parameter = parameter;
+            page.OnNavigatedTo(new NavigationEventArgs(parameter));
+        }
+    }
+
+    public class Grid : UIElement
+    {
+        public List<UIElement> Children { get; } = new List<UIElement>();
+    }
+
+    public class AppBar : UIElement
+    {
+    }
+
+    public class CommandBar : AppBar
+    {
+        public List<AppBarButton> PrimaryCommands { get; } = new List<AppBarButton>();
+    }
+
+    public class AppBarButton : UIElement
+    {
+        public event RoutedEventHandler Click;
+
+        /// <summary>The user's tap: raises Click.</summary>
+        public void PerformClick()
+        {
+            Click?.Invoke(this, new RoutedEventArgs());
+        }
+    }
+
+    public sealed class WebViewNavigationStartingEventArgs
+    {
+        internal WebViewNavigationStartingEventArgs(Uri uri)
+        {
+            Uri = uri;
+        }
+
+        public Uri Uri { get; }
+        public bool Cancel { get; set; }
+    }
+
+    public sealed class WebViewNavigationCompletedEventArgs
+    {
+        internal WebViewNavigationCompletedEventArgs(Uri uri)
+        {
+            Uri = uri;
+        }
+
+        public Uri Uri { get; }
+    }
+
+    /// <summary>
+    /// No script engine and no page is fetched: a navigation raises NavigationStarting, and unless a
+    /// handler cancels it, becomes the current page and raises NavigationCompleted.
+    /// </summary>
+    public sealed class WebView : UIElement
+    {
+        private readonly List<Uri> history = new List<Uri>();
+        private readonly List<KeyValuePair<string, string[]>> scripts = new List<KeyValuePair<string, string[]>>();
+        private int current = -1;
+
+        public event TypedEventHandler<WebView, WebViewNavigationStartingEventArgs> NavigationStarting;
+        public event TypedEventHandler<WebView, WebViewNavigationCompletedEventArgs> NavigationCompleted;
+
+        public Uri Source
+        {
+            get { return current < 0 ? null : history[current]; }
+        }
+
+        public bool CanGoBack
+        {
+            get { return current > 0; }
+        }
+
+        /// <summary>The scripts run so far, in order: each function name with its arguments.</summary>
+        public KeyValuePair<string, string[]>[] InvokedScripts
+        {
+            get { lock (scripts) return scripts.ToArray(); }
+        }
+
+        public void Navigate(Uri source)
+        {
+            if (Load(source))
+            {
+                history.RemoveRange(current + 1, history.Count - current - 1);
+                history.Add(source);
+                current++;
+            }
+        }
+
+        public void GoBack()
+        {
+            if (CanGoBack && Load(history[current - 1]))
+                current--;
+        }
+
+        public void Refresh()
+        {
+            if (Source != null)
+                Load(Source);
+        }
+
+        /// <summary>Loads finish inside Navigate, so there is nothing in progress to stop.</summary>
+        public void Stop()
+        {
+        }
+
+        public Task<string> InvokeScriptAsync(string scriptName, IEnumerable<string> arguments)
+        {
+            lock (scripts)
+                scripts.Add(new KeyValuePair<string, string[]>(scriptName, new List<string>(arguments).ToArray()));
+            return Task.FromResult(string.Empty);
+        }
+
+        private bool Load(Uri uri)
+        {
+            var starting = new WebViewNavigationStartingEventArgs(uri);
+            NavigationStarting?.Invoke(this, starting);
+            if (starting.Cancel)
+                return false;
+            NavigationCompleted?.Invoke(this, new WebViewNavigationCompletedEventArgs(uri));
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// No decoder: an opened source is as long as NaturalDuration says (its loader sets it). While
+    /// playing, Position moves with the clock, and MediaEnded is raised when it reaches the end.
+    /// </summary>
+    public sealed class MediaElement : UIElement
+    {
+        private readonly object gate = new object();
+        private TimeSpan position;
+        private DateTime playingSince;
+        private Timer endTimer;
+        private int runs;
+        private Uri source;
+
+        public bool AutoPlay { get; set; } = true;
+        public bool RealTimePlayback { get; set; }
+        public bool IsMuted { get; set; }
+        public Stretch Stretch { get; set; } = Stretch.Uniform;
+        public Duration NaturalDuration { get; set; }
+        public bool CanSeek { get; private set; }
+        public MediaElementState CurrentState { get; private set; }
+
+        public event RoutedEventHandler MediaOpened;
+        public event RoutedEventHandler MediaEnded;
+
+        /// <summary>Setting a source opens it; null closes the media.</summary>
+        public Uri Source
+        {
+            get { return source; }
+            set
+            {
+                source = value;
+                if (value != null)
+                {
+                    Open();
+                    return;
+                }
+                lock (gate)
+                {
+                    Halt(MediaElementState.Closed);
+                    CanSeek = false;
+                }
+            }
+        }
+
+        public TimeSpan Position
+        {
+            get
+            {
+                lock (gate)
+                {
+                    if (CurrentState != MediaElementState.Playing)
+                        return position;
+                    TimeSpan now = position + (DateTime.UtcNow - playingSince);
+                    return now < NaturalDuration.TimeSpan ? now : NaturalDuration.TimeSpan;
+                }
+            }
+            set
+            {
+                lock (gate)
+                {
+                    position = value;
+                    if (CurrentState == MediaElementState.Playing)
+                        Run();
+                }
+            }
+        }
+
+        public void SetSource(IRandomAccessStream stream, string mimeType)
+        {
+            Open();
+        }
+
+        public void Play()
+        {
+            lock (gate)
+            {
+                if (CanSeek && CurrentState != MediaElementState.Playing)
+                    Run();
+            }
+        }
+
+        public void Pause()
+        {
+            lock (gate)
+                Halt(MediaElementState.Paused);
+        }
+
+        public void Stop()
+        {
+            lock (gate)
+            {
+                Halt(MediaElementState.Stopped);
+                position = TimeSpan.Zero;
+            }
+        }
+
+        private void Open()
+        {
+            lock (gate)
+            {
+                Halt(MediaElementState.Paused);
+                position = TimeSpan.Zero;
+                CanSeek = true;
+            }
+            MediaOpened?.Invoke(this, new RoutedEventArgs());
+            if (AutoPlay)
+                Play();
+        }
+
+        /// <summary>Starts the clock from the current position and sets the end.</summary>
+        private void Run()
+        {
+            endTimer?.Dispose();
+            playingSince = DateTime.UtcNow;
+            CurrentState = MediaElementState.Playing;
+            int run = ++runs;
+            TimeSpan left = NaturalDuration.TimeSpan - position;
+            endTimer = new Timer(_ => End(run), null, left > TimeSpan.Zero ? left : TimeSpan.Zero, Timeout.InfiniteTimeSpan);
+        }
+
+        private void Halt(MediaElementState state)
+        {
+            if (CurrentState == MediaElementState.Playing)
+                position = Position;
+            runs++;
+            endTimer?.Dispose();
+            endTimer = null;
+            CurrentState = state;
+        }
+
+        private void End(int run)
+        {
+            lock (gate)
+            {
+                if (run != runs)
+                    return;
+                Halt(MediaElementState.Stopped);
+                position = NaturalDuration.TimeSpan;
+            }
+            MediaEnded?.Invoke(this, new RoutedEventArgs());
+        }
+    }
+}
