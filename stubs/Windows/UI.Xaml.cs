@@ -97,7 +97,7 @@ namespace Windows.UI.Xaml.Navigation
 
     public sealed class NavigationEventArgs
     {
-        public NavigationEventArgs(object parameter)
+        internal NavigationEventArgs(object parameter)
         {
             Parameter = parameter;
         }
