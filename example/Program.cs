@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 using BraveVan;
 using Windows.UI.Xaml.Controls;
@@ -21,6 +22,20 @@ namespace Example
                 Thread.Sleep(50);
             Console.WriteLine("BraveVan product remove_ads: " + Yodo1PurchaseManager.GetLocalProductName_MS("remove_ads") + " at " + Yodo1PurchaseManager.GetLocalProductPrice_MS("remove_ads"));
             Console.WriteLine("BraveVan switch Basic_Purchase_S: " + Yodo1WSAManager.GetLocalSwitch("Basic_Purchase_S"));
+
+            // UnityEngine.Networking: the engine asks for a type's factory by id and creates an instance.
+            foreach (int id in new[] { 2173, 2241, 2300 })
+            {
+                IntPtr ptr = UnityEngine.Internal.UnityTypeFactory.GetUnityType(id);
+                if (ptr == IntPtr.Zero)
+                {
+                    Console.WriteLine("Networking type " + id + ": none");
+                    continue;
+                }
+                GCHandle handle = GCHandle.FromIntPtr(ptr);
+                Console.WriteLine("Networking type " + id + ": " + ((UnityEngine.Internal.InstanceFactory)handle.Target).CreateInstance().GetType().FullName);
+                handle.Free();
+            }
         }
     }
 }

@@ -370,6 +370,13 @@ namespace UnityEngine.Internal.Types {
 }
 
 namespace UnityEngine.Internal.Types {
+    public sealed class UnityTypeMarker2142 : UnityEngine.Internal.InstanceFactory {
+        public UnityTypeMarker2142() {
+        }
+    }
+}
+
+namespace UnityEngine.Internal.Types {
     public sealed class UnityTypeMarker2143 : UnityEngine.Internal.InstanceFactory {
         public UnityTypeMarker2143() {
         }
@@ -533,6 +540,13 @@ namespace UnityEngine.Internal.Types {
 namespace UnityEngine.Internal.Types {
     public sealed class LogFilterActivator : UnityEngine.Internal.InstanceFactory {
         public override object CreateInstance() => (object)new UnityEngine.Networking.LogFilter((nuint)0U);
+    }
+}
+
+namespace UnityEngine.Internal.Types {
+    public sealed class UnityTypeMarker2165 : UnityEngine.Internal.InstanceFactory {
+        public UnityTypeMarker2165() {
+        }
     }
 }
 

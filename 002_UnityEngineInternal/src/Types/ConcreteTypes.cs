@@ -19,6 +19,11 @@ namespace UnityEngine.Internal.Types
     public sealed class SyncListIntFactory : UnityEngine.Internal.InstanceFactory { public override object CreateInstance() { return new UnityEngine.Networking.SyncListInt((nuint)0u); } }
     public sealed class SyncListStringFactory : UnityEngine.Internal.InstanceFactory { public override object CreateInstance() { return new UnityEngine.Networking.SyncListString((nuint)0u); } }
     public sealed class SyncListUIntFactory : UnityEngine.Internal.InstanceFactory { public override object CreateInstance() { return new UnityEngine.Networking.SyncListUInt((nuint)0u); } }
+    public sealed class UnityTypeMarker2206 : UnityEngine.Internal.InstanceFactory { public UnityTypeMarker2206() { } }
+    public sealed class UnityTypeMarker2207 : UnityEngine.Internal.InstanceFactory { public UnityTypeMarker2207() { } }
+    public sealed class UnityTypeMarker2208 : UnityEngine.Internal.InstanceFactory { public UnityTypeMarker2208() { } }
+    public sealed class UnityTypeMarker2209 : UnityEngine.Internal.InstanceFactory { public UnityTypeMarker2209() { } }
+    public sealed class UnityTypeMarker2210 : UnityEngine.Internal.InstanceFactory { public UnityTypeMarker2210() { } }
     public sealed class ReservedTypeBindingThree : UnityEngine.Internal.InstanceFactory { }
     /// <summary>
     /// UIntFloat is built with its parameterless constructor rather than the native-sized overload,
