@@ -36,6 +36,16 @@ namespace Example
                 Console.WriteLine("Networking type " + id + ": " + ((UnityEngine.Internal.InstanceFactory)handle.Target).CreateInstance().GetType().FullName);
                 handle.Free();
             }
+
+            // WinRTBridge: the engine player's start: take the bridge, hand it an exception handler, load the assemblies.
+            var bridge = WinRTBridge.Bridge.GetInstance();
+            bridge.ExceptionHandling.SetupExceptionHandler((handle, text) => Console.WriteLine("WinRTBridge reported: " + text.Split('\n')[0]));
+            int metadata = bridge.Utils.LoadAssemblies("UnityEngine.dll\nBraveVan.dll");
+            Console.WriteLine("WinRTBridge assemblies: " + (metadata != 0 ? "loaded" : bridge.Utils.LoadAssembliesError));
+            Console.WriteLine("WinRTBridge platform invoke supported: " + bridge.Utils.IsPlatformInvokeSupported());
+            bridge.Utils.ScriptingGUIContentToTempNative(new UnityEngine.GUIContent { tooltip = "a tip" }, (text, tooltip, image) => Console.WriteLine("WinRTBridge GUI content: " + text + ", " + tooltip));
+            Console.WriteLine("WinRTBridge native pointer of a string: " + bridge.Marshalling.MarshalFirstFieldIntoNativePtr("not an engine object"));
+            Console.WriteLine("WinRTBridge objects held for the player: " + bridge.GCHandledObjects.AllocatedObjectCount);
         }
     }
 }

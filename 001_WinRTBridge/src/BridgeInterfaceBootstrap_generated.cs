@@ -413,21 +413,57 @@ namespace WinRTBridge
 
     class AnimationPlayableIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(System.Object o, IntPtr ptr)
+        {
+            ((UnityEngine.Experimental.Director.AnimationPlayable)o).m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(System.Object o)
+        {
+            return ((UnityEngine.Experimental.Director.AnimationPlayable)o).m_Ptr;
+        }
     }
 
 
     class AnimationMixerPlayableIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(System.Object o, IntPtr ptr)
+        {
+            ((UnityEngine.Experimental.Director.AnimationMixerPlayable)o).m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(System.Object o)
+        {
+            return ((UnityEngine.Experimental.Director.AnimationMixerPlayable)o).m_Ptr;
+        }
     }
 
 
     class AnimationClipPlayableIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(System.Object o, IntPtr ptr)
+        {
+            ((UnityEngine.Experimental.Director.AnimationClipPlayable)o).m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(System.Object o)
+        {
+            return ((UnityEngine.Experimental.Director.AnimationClipPlayable)o).m_Ptr;
+        }
     }
 
 
     class AnimatorControllerPlayableIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(System.Object o, IntPtr ptr)
+        {
+            ((UnityEngine.Experimental.Director.AnimatorControllerPlayable)o).m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(System.Object o)
+        {
+            return ((UnityEngine.Experimental.Director.AnimatorControllerPlayable)o).m_Ptr;
+        }
     }
 
     /// <summary>
@@ -610,27 +646,27 @@ namespace WinRTBridge
 
             // These entries bind directly to static bridge helpers rather than through reflection,
             // so a signature mismatch here is caught at compile time.
-            getSystemTypeHandleDelegate = WinRTBridge.TypeRegistry.GetTypeObjectHandleFromTypeId;
+            getSystemTypeHandleDelegate = global::WinRTBridge.TypeRegistry.GetTypeObjectHandleFromTypeId;
 
-            getObjectTypeIdDelegate = WinRTBridge.TypeRegistry.GetObjectTypeIdFromObjectHandle;
-            getTypeIdFromSystemTypeDelegate = WinRTBridge.TypeRegistry.GetTypeIdFromSystemTypeObjectHandle;
+            getObjectTypeIdDelegate = global::WinRTBridge.TypeRegistry.GetObjectTypeIdFromObjectHandle;
+            getTypeIdFromSystemTypeDelegate = global::WinRTBridge.TypeRegistry.GetTypeIdFromSystemTypeObjectHandle;
 
-            gatherTypeInformationDelegate = WinRTBridge.TypeInformationGatherer.GatherTypeInfo;
+            gatherTypeInformationDelegate = global::WinRTBridge.TypeInformationGatherer.GatherTypeInfo;
 
-            createObjectFromTypeIdDelegate = WinRTBridge.ObjectInstantiator.CreateObjectFromTypeId;
+            createObjectFromTypeIdDelegate = global::WinRTBridge.ObjectInstantiator.CreateObjectFromTypeId;
 
-            fillIListWithObjectsDelegate = WinRTBridge.ArrayBridge.FillIListWithObjects;
+            fillIListWithObjectsDelegate = global::WinRTBridge.ArrayBridge.FillIListWithObjects;
 
-            isDebuggerAttachedDelegate = WinRTBridge.Utils.IsDebuggerAttached;
-            throwExceptionDelegate = WinRTBridge.Utils.ThrowException;
-            throwNewArgumentExceptionDelegate = WinRTBridge.Utils.ThrowNewArgumentException;
-            throwNewExceptionDelegate = WinRTBridge.Utils.ThrowNewException;
-            throwNewIndexOutOfRangeExceptionDelegate = WinRTBridge.Utils.ThrowNewIndexOutOfRangeException;
-            throwNewInvalidOperationExceptionDelegate = WinRTBridge.Utils.ThrowNewInvalidOperationException;
-            throwNewNotImplementedExceptionDelegate = WinRTBridge.Utils.ThrowNewNotImplementedException;
-            throwNewNullReferenceExceptionDelegate = WinRTBridge.Utils.ThrowNewNullReferenceException;
-            throwNewSecurityExceptionDelegate = WinRTBridge.Utils.ThrowNewSecurityException;
-            throwNewUnityExceptionDelegate = WinRTBridge.Utils.ThrowNewUnityException;
+            isDebuggerAttachedDelegate = global::WinRTBridge.Utils.IsDebuggerAttached;
+            throwExceptionDelegate = global::WinRTBridge.Utils.ThrowException;
+            throwNewArgumentExceptionDelegate = global::WinRTBridge.Utils.ThrowNewArgumentException;
+            throwNewExceptionDelegate = global::WinRTBridge.Utils.ThrowNewException;
+            throwNewIndexOutOfRangeExceptionDelegate = global::WinRTBridge.Utils.ThrowNewIndexOutOfRangeException;
+            throwNewInvalidOperationExceptionDelegate = global::WinRTBridge.Utils.ThrowNewInvalidOperationException;
+            throwNewNotImplementedExceptionDelegate = global::WinRTBridge.Utils.ThrowNewNotImplementedException;
+            throwNewNullReferenceExceptionDelegate = global::WinRTBridge.Utils.ThrowNewNullReferenceException;
+            throwNewSecurityExceptionDelegate = global::WinRTBridge.Utils.ThrowNewSecurityException;
+            throwNewUnityExceptionDelegate = global::WinRTBridge.Utils.ThrowNewUnityException;
 
             // The slot order below is the layout the native side reads, so a slot must never be
             // moved or reused without changing that side too. There are 35 slots (0 to 34), each

@@ -39,5 +39,17 @@ namespace WinRTBridge
 		{
 			*target = value;
 		}
+
+		/// <summary>
+		/// Fills the player's type information for the id: the type's name, then its namespace, each a
+		/// native UTF-8 string that the player owns from then on.
+		/// </summary>
+		internal unsafe static void GatherTypeInfo(int typeId, nint typeInformation)
+		{
+			Type type = TypeRegistry.GetTypeFromTypeId(typeId);
+			var info = (void**)typeInformation;
+			StorePtr(info, (void*)System.Runtime.InteropServices.Marshal.StringToCoTaskMemUTF8(GetTypeName(type)));
+			StorePtr(info + 1, (void*)System.Runtime.InteropServices.Marshal.StringToCoTaskMemUTF8(type.Namespace));
+		}
 	}
 }
