@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using BraveVan;
@@ -60,6 +61,29 @@ namespace Example
             ad.WebView.Navigate(new Uri("http://localhost/terms"));
             Console.WriteLine("TorriVio link opened in: " + frame.Content.GetType().Name);
             ad.OnNavigatedFrom(null).Wait();
+            // UnityEngine.Networking: the engine asks for a type's factory by id and creates an instance.
+            foreach (int id in new[] { 2173, 2241, 2300 })
+            {
+                IntPtr ptr = UnityEngine.Internal.UnityTypeFactory.GetUnityType(id);
+                if (ptr == IntPtr.Zero)
+                {
+                    Console.WriteLine("Networking type " + id + ": none");
+                    continue;
+                }
+                GCHandle handle = GCHandle.FromIntPtr(ptr);
+                Console.WriteLine("Networking type " + id + ": " + ((UnityEngine.Internal.InstanceFactory)handle.Target).CreateInstance().GetType().FullName);
+                handle.Free();
+            }
+
+            // WinRTBridge: the engine player's start: take the bridge, hand it an exception handler, load the assemblies.
+            var bridge = WinRTBridge.Bridge.GetInstance();
+            bridge.ExceptionHandling.SetupExceptionHandler((handle, text) => Console.WriteLine("WinRTBridge reported: " + text.Split('\n')[0]));
+            int metadata = bridge.Utils.LoadAssemblies("UnityEngine.dll\nBraveVan.dll");
+            Console.WriteLine("WinRTBridge assemblies: " + (metadata != 0 ? "loaded" : bridge.Utils.LoadAssembliesError));
+            Console.WriteLine("WinRTBridge platform invoke supported: " + bridge.Utils.IsPlatformInvokeSupported());
+            bridge.Utils.ScriptingGUIContentToTempNative(new UnityEngine.GUIContent { tooltip = "a tip" }, (text, tooltip, image) => Console.WriteLine("WinRTBridge GUI content: " + text + ", " + tooltip));
+            Console.WriteLine("WinRTBridge native pointer of a string: " + bridge.Marshalling.MarshalFirstFieldIntoNativePtr("not an engine object"));
+            Console.WriteLine("WinRTBridge objects held for the player: " + bridge.GCHandledObjects.AllocatedObjectCount);
         }
     }
 }
