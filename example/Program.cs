@@ -78,7 +78,7 @@ namespace Example
             // WinRTBridge: the engine player's start: take the bridge, hand it an exception handler, load the assemblies.
             var bridge = WinRTBridge.Bridge.GetInstance();
             bridge.ExceptionHandling.SetupExceptionHandler((handle, text) => Console.WriteLine("WinRTBridge reported: " + text.Split('\n')[0]));
-            int metadata = bridge.Utils.LoadAssemblies("UnityEngine.dll\nBraveVan.dll");
+            int metadata = bridge.Utils.LoadAssemblies("UnityEngine.dll\nBraveVan.dll\nTorriVio.dll");
             Console.WriteLine("WinRTBridge assemblies: " + (metadata != 0 ? "loaded" : bridge.Utils.LoadAssembliesError));
             Console.WriteLine("WinRTBridge platform invoke supported: " + bridge.Utils.IsPlatformInvokeSupported());
             bridge.Utils.ScriptingGUIContentToTempNative(new UnityEngine.GUIContent { tooltip = "a tip" }, (text, tooltip, image) => Console.WriteLine("WinRTBridge GUI content: " + text + ", " + tooltip));

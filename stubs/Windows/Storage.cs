@@ -140,12 +140,6 @@ namespace Windows.Storage
                         case CreationCollisionOption.ReplaceExisting:
                             File.WriteAllBytes(path, new byte[0]);
                             break;
-                        case CreationCollisionOption.GenerateUniqueName:
-                            string stem = global::System.IO.Path.GetFileNameWithoutExtension(desiredName), ext = global::System.IO.Path.GetExtension(desiredName);
-                            for (int i = 2; File.Exists(path); i++)
-                                path = global::System.IO.Path.Combine(Path, stem + " (" + i + ")" + ext);
-                            File.WriteAllBytes(path, new byte[0]);
-                            break;
                     }
                 }
                 else

@@ -195,13 +195,13 @@ namespace FrontEnd.Tests.WinRTBridge
         public void UtilsLoadTheAssembliesAndServeTheEngine()
         {
             var utils = Player.Start().Utils;
-            int metadata = utils.LoadAssemblies("UnityEngine.dll\r\nBraveVan.dll\nNoSuchAssembly.dll\n");
+            int metadata = utils.LoadAssemblies("UnityEngine.dll\r\nBraveVan.dll\nTorriVio.dll\nNoSuchAssembly.dll\n");
             var load = typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Internal.$Metadata").GetMethod("Load");
             Assert.Equal((int)(IntPtr)load.Invoke(null, null), metadata);
             Assert.NotEqual(0, metadata);
             var loaded = AssemblyLoader.LoadedAssemblies.Select(a => a.GetName().Name).ToList();
             Assert.Equal("UnityEngine", loaded[0]);
-            Assert.Equal(new[] { "BraveVan", "System.Private.CoreLib", "UnityEngine", "UnityEngineProxy" }, loaded.OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(new[] { "BraveVan", "System.Private.CoreLib", "TorriVio", "UnityEngine", "UnityEngineProxy" }, loaded.OrderBy(n => n, StringComparer.Ordinal));
             Assert.NotNull(UnityEngineInternal.ScriptingUtils.GCHandleToObject);
             Assert.NotNull(UnityEngineInternal.ScriptingUtils._getMethodDelegate);
             Assert.Equal(0, utils.LoadAssemblies(null));
