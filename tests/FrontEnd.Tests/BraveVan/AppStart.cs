@@ -27,6 +27,8 @@ namespace FrontEnd.Tests.BraveVan
                 Yodo1WSAManager.Init(new Page(), new Yodo1WPSupporter());
                 // The store channel is added last, after the listing has loaded.
                 WaitFor(() => Yodo1PurchaseManager.Instance.PurchaseLocalProvider.Contains(PurchaseChannel.Purchase_MS));
+                // The product map is a snapshot taken at its first read, before any purchase.
+                Yodo1PurchaseManager.GetLocalProduct_MS();
                 started = true;
             }
         }
