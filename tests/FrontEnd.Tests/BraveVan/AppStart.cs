@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using BraveVan;
 using Windows.UI.Xaml.Controls;
 using Xunit;
@@ -26,18 +25,11 @@ namespace FrontEnd.Tests.BraveVan
                 Yodo1WSAManager.InitWithUIThread();
                 Yodo1WSAManager.Init(new Page(), new Yodo1WPSupporter());
                 // The store channel is added last, after the listing has loaded.
-                WaitFor(() => Yodo1PurchaseManager.Instance.PurchaseLocalProvider.Contains(PurchaseChannel.Purchase_MS));
+                Wait.Until(() => Yodo1PurchaseManager.Instance.PurchaseLocalProvider.Contains(PurchaseChannel.Purchase_MS));
                 // The product map is a snapshot taken at its first read, before any purchase.
                 Yodo1PurchaseManager.GetLocalProduct_MS();
                 started = true;
             }
-        }
-
-        public static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-                Thread.Sleep(25);
-            Assert.True(condition());
         }
 
         /// <summary>Runs body against a new, not yet started instance of a manager, then puts the live one back.</summary>

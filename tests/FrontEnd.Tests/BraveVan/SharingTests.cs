@@ -28,7 +28,7 @@ namespace FrontEnd.Tests.BraveVan
             Assert.True(Yodo1SNSManager.StartShareByChannel(SNSChannel.SNS_C_SocialNetWork, "My score", "Brave Van", "http://example.com/van", new byte[] { 137, 80 }, ok => result = ok));
 
             DataTransferManager pane = DataTransferManager.GetForCurrentView();
-            AppStart.WaitFor(() => pane.SharedData?.Properties.Title == "Brave Van" && pane.SharedData.StorageItems != null);
+            Wait.Until(() => pane.SharedData?.Properties.Title == "Brave Van" && pane.SharedData.StorageItems != null);
             Assert.Equal("Brave Van", pane.SharedData.Properties.Description);
             Assert.Equal("My score" + Environment.NewLine + "http://example.com/van", pane.SharedData.Text);
             IStorageItem picture = Assert.Single(pane.SharedData.StorageItems);
@@ -48,7 +48,7 @@ namespace FrontEnd.Tests.BraveVan
             try
             {
                 Assert.True(Yodo1SNSManager.StartShareByChannel(SNSChannel.SNS_C_QZone, "My score", "Brave Van", "http://example.com/van", null, ok => result = ok));
-                AppStart.WaitFor(() => result.HasValue);
+                Wait.Until(() => result.HasValue);
             }
             finally
             {

@@ -84,13 +84,13 @@ namespace FrontEnd.Tests.BraveVan
             AppStart.Run();
 
             Yodo1StorageManager.SaveFile("save.txt", "current");
-            AppStart.WaitFor(() => (string)Roaming["save.txt"] == "true");
+            Wait.Until(() => (string)Roaming["save.txt"] == "true");
             Assert.Equal("current", await Yodo1StorageManager.LoadFile("save.txt"));
             Assert.Equal("current", File.ReadAllText(Path.Combine(ApplicationData.Current.RoamingFolder.Path, "save.txt")));
             Assert.True(await Yodo1StorageManager.FileExist("save.txt"));
 
             Yodo1StorageManager.SaveBackFile("back.txt", "local");
-            AppStart.WaitFor(() => (string)Local["back.txt"] == "true");
+            Wait.Until(() => (string)Local["back.txt"] == "true");
             Assert.Equal("local", await Yodo1StorageManager.LoadBackFile("back.txt"));
             Assert.True(await Yodo1StorageManager.BackFileExist("back.txt"));
             Assert.False(await Yodo1StorageManager.FileExist("back.txt"));
@@ -106,7 +106,7 @@ namespace FrontEnd.Tests.BraveVan
 
             Yodo1StorageManager.SaveFile("nodir/x.txt", "lost");
 
-            AppStart.WaitFor(() => !Roaming.ContainsKey("nodir/x.txt"));
+            Wait.Until(() => !Roaming.ContainsKey("nodir/x.txt"));
         }
 
         [Fact]

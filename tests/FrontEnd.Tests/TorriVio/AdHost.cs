@@ -8,7 +8,6 @@ using TorriVio.DataSource;
 using TorriVio.Network;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Xunit;
 
 namespace FrontEnd.Tests.TorriVio
 {
@@ -52,13 +51,6 @@ namespace FrontEnd.Tests.TorriVio
 
         /// <summary>The scripts sent to the ad's page.</summary>
         public string[] Sent { get { return Ad.WebView.InvokedScripts.Select(s => s.Value[0]).ToArray(); } }
-
-        public static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-                System.Threading.Thread.Sleep(25);
-            Assert.True(condition());
-        }
 
         public static string Set(string name, string value)
         {

@@ -19,13 +19,13 @@ namespace FrontEnd.Tests.TorriVio
                 host.Files[host.Name] = video;
 
                 host.Load();
-                AdHost.WaitFor(() => host.Sent.Length == 2);
+                Wait.Until(() => host.Sent.Length == 2);
                 Assert.Equal(new[] { AdHost.Set("state", "BUFFERING"), AdHost.Set("state", "READY") }, host.Sent);
                 Assert.Equal(video, File.ReadAllBytes(Path.Combine(ApplicationData.Current.LocalFolder.Path, "lm_assets", host.Name)));
                 Assert.Equal(host.Name, host.Ad.VideoFile.Name);
 
                 host.Load();
-                AdHost.WaitFor(() => host.Sent.Length == 3);
+                Wait.Until(() => host.Sent.Length == 3);
                 Assert.Equal(AdHost.Set("state", "READY"), host.Sent[2]);
                 Assert.Equal(1, host.Requests);
             }
@@ -42,12 +42,12 @@ namespace FrontEnd.Tests.TorriVio
                     host.Files[host.Name] = new byte[0];
 
                 host.Load();
-                AdHost.WaitFor(() => host.Sent.Length == 2);
+                Wait.Until(() => host.Sent.Length == 2);
                 Assert.Equal(AdHost.Set("state", "BROKEN"), host.Sent[1]);
 
                 host.Files[host.Name] = new byte[] { 1 };
                 host.Load();
-                AdHost.WaitFor(() => host.Sent.Length == 4);
+                Wait.Until(() => host.Sent.Length == 4);
                 Assert.Equal(new[] { AdHost.Set("state", "BUFFERING"), AdHost.Set("state", "READY") }, host.Sent.Skip(2));
             }
         }
@@ -62,13 +62,13 @@ namespace FrontEnd.Tests.TorriVio
                 host.Files[host.Name] = new byte[] { 1 };
                 host.Player.NaturalDuration = new Duration(TimeSpan.FromSeconds(1.5));
                 host.Load();
-                AdHost.WaitFor(() => host.Player.CanSeek);
+                Wait.Until(() => host.Player.CanSeek);
 
                 host.Open("ms-appx-web://video/play");
                 Assert.Equal(0, host.Ad.WebView.Opacity);
                 Assert.Equal(MediaElementState.Playing, host.Player.CurrentState);
                 Assert.Contains(AdHost.Set("state", "PLAYING"), host.Sent);
-                AdHost.WaitFor(() => host.Sent.Count(s => s.Contains("currentTime")) >= 2);
+                Wait.Until(() => host.Sent.Count(s => s.Contains("currentTime")) >= 2);
 
                 host.Open("ms-appx-web://video/pause");
                 Assert.Equal(1, host.Ad.WebView.Opacity);
@@ -84,7 +84,7 @@ namespace FrontEnd.Tests.TorriVio
 
                 host.Open("ms-appx-web://video/play?currentTime=1000");
                 Assert.True(host.Player.Position >= TimeSpan.FromSeconds(1));
-                AdHost.WaitFor(() => reachedEnd == 1);
+                Wait.Until(() => reachedEnd == 1);
                 Assert.Contains(AdHost.Set("state", "COMPLETE"), host.Sent);
                 Assert.Equal(1, host.Ad.WebView.Opacity);
             }
@@ -100,7 +100,7 @@ namespace FrontEnd.Tests.TorriVio
 
                 host.Open("ms-appx-web://video/play");
                 host.Load();
-                AdHost.WaitFor(() => host.Sent.Contains(AdHost.Set("duration", "13000")));
+                Wait.Until(() => host.Sent.Contains(AdHost.Set("duration", "13000")));
                 Assert.Equal(MediaElementState.Playing, host.Player.CurrentState);
 
                 host.Leave();
