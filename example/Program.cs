@@ -1,15 +1,19 @@
 using System;
+using System.Buffers.Binary;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using BraveVan;
 using TorriVio.DataSource;
 using TorriVio.Network;
+using Windows.Phone.UI.Input;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Navigation;
 
 namespace Example
 {
@@ -35,13 +39,20 @@ namespace Example
             var frame = new Frame();
             Window.Current.Content = frame;
             frame.Navigate(typeof(Page), null);
-            frame.Navigate(typeof(Page), null);
             var ad = new AdDataSource(new AdConfiguration { AdUri = new Uri("http://localhost/ad.html") });
             ad.AdSucceeded += (s, e) => Console.WriteLine("TorriVio ad reported success");
-            ad.OnNavigatedTo(frame);
+            frame.Navigate(typeof(AdPage), ad);
             ad.WebView.Navigate(new Uri("ms-appx-web://webview/success"));
 
-            // The ad's video, served from this machine.
+            // The ad's video, served from this machine: an MP4 with no picture whose movie header
+            // (moov, holding mvhd) names its length, 1000 units at 1000 a second.
+            byte[] clip = new byte[116];
+            BinaryPrimitives.WriteUInt32BigEndian(clip.AsSpan(0), 116);
+            Encoding.ASCII.GetBytes("moov").CopyTo(clip, 4);
+            BinaryPrimitives.WriteUInt32BigEndian(clip.AsSpan(8), 108);
+            Encoding.ASCII.GetBytes("mvhd").CopyTo(clip, 12);
+            BinaryPrimitives.WriteUInt32BigEndian(clip.AsSpan(28), 1000);
+            BinaryPrimitives.WriteUInt32BigEndian(clip.AsSpan(32), 1000);
             var port = new TcpListener(IPAddress.Loopback, 0);
             port.Start();
             string server = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
@@ -49,9 +60,11 @@ namespace Example
             var listener = new HttpListener();
             listener.Prefixes.Add(server);
             listener.Start();
-            listener.GetContextAsync().ContinueWith(t => { t.Result.Response.OutputStream.Write(new byte[1024], 0, 1024); t.Result.Response.Close(); }, TaskContinuationOptions.OnlyOnRanToCompletion);
+            listener.GetContextAsync().ContinueWith(t => { t.Result.Response.OutputStream.Write(clip, 0, clip.Length); t.Result.Response.Close(); }, TaskContinuationOptions.OnlyOnRanToCompletion);
+            // The page asks to play, then loads the video: it plays once it has opened.
+            ad.WebView.Navigate(new Uri("ms-appx-web://video/play"));
             ad.WebView.Navigate(new Uri("ms-appx-web://video/load?src=" + WebUtility.UrlEncode(server + "clip.mp4")));
-            for (int i = 0; i < 100 && !ad.WebView.InvokedScripts.Any(s => !s.Value[0].Contains("BUFFERING")); i++)
+            for (int i = 0; i < 100 && !ad.WebView.InvokedScripts.Any(s => s.Value[0].Contains("COMPLETE")); i++)
                 Thread.Sleep(50);
             listener.Close();
             foreach (var script in ad.WebView.InvokedScripts)
@@ -60,7 +73,9 @@ namespace Example
 
             ad.WebView.Navigate(new Uri("http://localhost/terms"));
             Console.WriteLine("TorriVio link opened in: " + frame.Content.GetType().Name);
-            ad.OnNavigatedFrom(null).Wait();
+            HardwareButtons.PressBack();
+            Console.WriteLine("TorriVio after closing it: " + frame.Content.GetType().Name + " showing " + ad.WebView.Source);
+            frame.GoBack();
             // UnityEngine.Networking: the engine asks for a type's factory by id and creates an instance.
             foreach (int id in new[] { 2173, 2241, 2300 })
             {
@@ -84,6 +99,27 @@ namespace Example
             bridge.Utils.ScriptingGUIContentToTempNative(new UnityEngine.GUIContent { tooltip = "a tip" }, (text, tooltip, image) => Console.WriteLine("WinRTBridge GUI content: " + text + ", " + tooltip));
             Console.WriteLine("WinRTBridge native pointer of a string: " + bridge.Marshalling.MarshalFirstFieldIntoNativePtr("not an engine object"));
             Console.WriteLine("WinRTBridge objects held for the player: " + bridge.GCHandledObjects.AllocatedObjectCount);
+        }
+    }
+
+    /// <summary>
+    /// The app's page that shows the ad: the player beneath the web view, and the ad told when the
+    /// page is shown and left.
+    /// </summary>
+    sealed class AdPage : Page
+    {
+        AdDataSource ad;
+
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            ad = (AdDataSource)e.Parameter;
+            Content = new Grid { Children = { ad.MediaPlayer, ad.WebView } };
+            ad.OnNavigatedTo((Frame)Window.Current.Content);
+        }
+
+        protected override async void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            await ad.OnNavigatedFrom(e);
         }
     }
 }

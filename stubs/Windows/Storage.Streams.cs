@@ -10,16 +10,16 @@ namespace Windows.Storage.Streams
 
     internal sealed class FileRandomAccessStream : IRandomAccessStream
     {
-        private readonly FileStream stream;
+        internal readonly FileStream Stream;
 
         internal FileRandomAccessStream(FileStream stream)
         {
-            this.stream = stream;
+            Stream = stream;
         }
 
         public void Dispose()
         {
-            stream.Dispose();
+            Stream.Dispose();
         }
     }
 

@@ -1,9 +1,12 @@
 // Stand-in for Windows.UI.Xaml: the window, frames and pages, routed events and a timer that ticks on
 // a pool thread. There is no renderer: the web view has no script engine (it raises its navigation
 // events, keeps its history and the scripts it was given) and the media element has no decoder (it
-// keeps its state, moves its position while playing and ends after the length its loader set).
+// keeps its state, moves its position while playing and ends after the length the media's header names).
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Windows.Foundation;
@@ -95,14 +98,22 @@ namespace Windows.UI.Xaml.Navigation
         Enabled = 2,
     }
 
+    public enum NavigationMode
+    {
+        New = 0,
+        Back = 1,
+    }
+
     public sealed class NavigationEventArgs
     {
-        internal NavigationEventArgs(object parameter)
+        internal NavigationEventArgs(object parameter, NavigationMode navigationMode)
         {
             Parameter = parameter;
+            NavigationMode = navigationMode;
         }
 
         public object Parameter { get; }
+        public NavigationMode NavigationMode { get; }
     }
 
     public sealed class NavigatingCancelEventArgs
@@ -112,7 +123,10 @@ namespace Windows.UI.Xaml.Navigation
 
 namespace Windows.UI.Xaml.Controls
 {
-    /// <summary>Shows one page at a time and keeps the pages left behind, with their parameters, for GoBack.</summary>
+    /// <summary>
+    /// Shows one page at a time and keeps the pages left behind, with their parameters, for GoBack. The
+    /// left page hears OnNavigatingFrom and OnNavigatedFrom, the shown page OnNavigatedTo.
+    /// </summary>
     public class Frame : UIElement
     {
         private readonly Stack<KeyValuePair<Page, object>> backStack = new Stack<KeyValuePair<Page, object>>();
@@ -133,23 +147,26 @@ namespace Windows.UI.Xaml.Controls
             {
                 current.OnNavigatingFrom(new NavigatingCancelEventArgs());
                 backStack.Push(new KeyValuePair<Page, object>(current, this.parameter));
+                current.OnNavigatedFrom(new NavigationEventArgs(parameter, NavigationMode.New));
             }
-            Show(page, parameter);
+            Show(page, parameter, NavigationMode.New);
             return true;
         }
 
         public void GoBack()
         {
-            ((Page)Content).OnNavigatingFrom(new NavigatingCancelEventArgs());
+            Page current = (Page)Content;
+            current.OnNavigatingFrom(new NavigatingCancelEventArgs());
             KeyValuePair<Page, object> entry = backStack.Pop();
-            Show(entry.Key, entry.Value);
+            current.OnNavigatedFrom(new NavigationEventArgs(entry.Value, NavigationMode.Back));
+            Show(entry.Key, entry.Value, NavigationMode.Back);
         }
 
-        private void Show(Page page, object parameter)
+        private void Show(Page page, object parameter, NavigationMode mode)
         {
             Content = page;
             this.parameter = parameter;
-            page.OnNavigatedTo(new NavigationEventArgs(parameter));
+            page.OnNavigatedTo(new NavigationEventArgs(parameter, mode));
         }
     }
 
@@ -274,8 +291,9 @@ namespace Windows.UI.Xaml.Controls
     }
 
     /// <summary>
-    /// No decoder: an opened source is as long as NaturalDuration says (its loader sets it). While
-    /// playing, Position moves with the clock, and MediaEnded is raised when it reaches the end.
+    /// No decoder: an opened source is as long as its header names (MP4: the movie header's duration
+    /// over its timescale). While playing, Position moves with the clock, and MediaEnded is raised when
+    /// it reaches the end.
     /// </summary>
     public sealed class MediaElement : UIElement
     {
@@ -284,37 +302,22 @@ namespace Windows.UI.Xaml.Controls
         private DateTime playingSince;
         private Timer endTimer;
         private int runs;
-        private Uri source;
 
         public bool AutoPlay { get; set; } = true;
         public bool RealTimePlayback { get; set; }
         public bool IsMuted { get; set; }
         public Stretch Stretch { get; set; } = Stretch.Uniform;
-        public Duration NaturalDuration { get; set; }
+        public Duration NaturalDuration { get; private set; }
         public bool CanSeek { get; private set; }
         public MediaElementState CurrentState { get; private set; }
 
         public event RoutedEventHandler MediaOpened;
         public event RoutedEventHandler MediaEnded;
 
-        /// <summary>Setting a source opens it; null closes the media.</summary>
+        /// <summary>The parts only set null, which closes the media.</summary>
         public Uri Source
         {
-            get { return source; }
-            set
-            {
-                source = value;
-                if (value != null)
-                {
-                    Open();
-                    return;
-                }
-                lock (gate)
-                {
-                    Halt(MediaElementState.Closed);
-                    CanSeek = false;
-                }
-            }
+            set { Close(); }
         }
 
         public TimeSpan Position
@@ -340,8 +343,25 @@ namespace Windows.UI.Xaml.Controls
             }
         }
 
+        /// <summary>Opens the media; media whose length cannot be read fails and stays closed.</summary>
         public void SetSource(IRandomAccessStream stream, string mimeType)
         {
+            FileStream data = ((FileRandomAccessStream)stream).Stream;
+            TimeSpan? length;
+            try
+            {
+                length = MovieLength(data, 0, data.Length);
+            }
+            catch (EndOfStreamException)
+            {
+                length = null;
+            }
+            if (length == null)
+            {
+                Close();
+                return;
+            }
+            NaturalDuration = new Duration(length.Value);
             Open();
         }
 
@@ -380,6 +400,60 @@ namespace Windows.UI.Xaml.Controls
             MediaOpened?.Invoke(this, new RoutedEventArgs());
             if (AutoPlay)
                 Play();
+        }
+
+        private void Close()
+        {
+            lock (gate)
+            {
+                Halt(MediaElementState.Closed);
+                CanSeek = false;
+            }
+        }
+
+        /// <summary>
+        /// The length in the movie header (mvhd) inside the movie box (moov) among the boxes from start
+        /// to end; each box is a big-endian size (1: a 64-bit size follows; 0: to the end) and a type.
+        /// </summary>
+        private static TimeSpan? MovieLength(Stream data, long start, long end)
+        {
+            byte[] head = new byte[32];
+            for (long at = start; at + 8 <= end;)
+            {
+                data.Position = at;
+                data.ReadExactly(head, 0, 8);
+                long size = BinaryPrimitives.ReadUInt32BigEndian(head);
+                string type = Encoding.ASCII.GetString(head, 4, 4);
+                int header = 8;
+                if (size == 1)
+                {
+                    data.ReadExactly(head, 0, 8);
+                    size = (long)BinaryPrimitives.ReadUInt64BigEndian(head);
+                    header = 16;
+                }
+                else if (size == 0)
+                {
+                    size = end - at;
+                }
+                if (size < header)
+                    return null;
+                if (type == "moov")
+                    return MovieLength(data, at + header, at + size);
+                if (type == "mvhd")
+                {
+                    // Version and flags, then (32-bit, or 64-bit in version 1) creation and change
+                    // times, the timescale (units a second) and the duration in those units.
+                    data.ReadExactly(head, 0, 20);
+                    bool wide = head[0] == 1;
+                    if (wide)
+                        data.ReadExactly(head, 20, 12);
+                    uint timescale = BinaryPrimitives.ReadUInt32BigEndian(head.AsSpan(wide ? 20 : 12));
+                    ulong duration = wide ? BinaryPrimitives.ReadUInt64BigEndian(head.AsSpan(24)) : BinaryPrimitives.ReadUInt32BigEndian(head.AsSpan(16));
+                    return timescale == 0 ? (TimeSpan?)null : TimeSpan.FromSeconds((double)duration / timescale);
+                }
+                at += size;
+            }
+            return null;
         }
 
         /// <summary>Starts the clock from the current position and sets the end.</summary>

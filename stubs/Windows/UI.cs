@@ -55,6 +55,11 @@ namespace Windows.UI.Xaml.Controls
         protected internal virtual void OnNavigatingFrom(Windows.UI.Xaml.Navigation.NavigatingCancelEventArgs e)
         {
         }
+
+        /// <summary>Called by the frame when the page has been left.</summary>
+        protected internal virtual void OnNavigatedFrom(Windows.UI.Xaml.Navigation.NavigationEventArgs e)
+        {
+        }
     }
 }
 

@@ -16,8 +16,8 @@ namespace TorriVio.DataSource
     /// commands and its video.
     /// </summary>
     /// <remarks>
-    /// The app places WebView on its page, calls OnNavigatedTo with its frame when the page is shown
-    /// and OnNavigatedFrom when it is left.
+    /// The app places MediaPlayer and, above it, WebView on its page, calls OnNavigatedTo with its
+    /// frame when the page is shown and OnNavigatedFrom when it is left.
     /// </remarks>
     public class AdDataSource : IDataSource
     {
@@ -28,8 +28,14 @@ namespace TorriVio.DataSource
         private StorageFile videoFile;
         private Frame frame;
         private bool isPageLoaded;
+        private bool isReleased;
 
         public WebView WebView { get; private set; }
+
+        /// <summary>
+        /// The video player, placed beneath WebView: the web view turns transparent while it plays.
+        /// </summary>
+        public MediaElement MediaPlayer { get { return videoClient.MediaPlayer; } }
 
         public AdConfiguration Configuration { get; private set; }
 
@@ -91,21 +97,28 @@ namespace TorriVio.DataSource
         #region Methods
 
         /// <summary>
-        /// Keeps the frame and opens the ad's page
+        /// Keeps the frame and opens the ad's page; coming back (from the Browser) shows it as it was
         /// </summary>
         public void OnNavigatedTo(Frame frame)
         {
             this.frame = frame;
-            WebView.Navigate(Configuration.AdUri);
+            if (!isPageLoaded)
+                WebView.Navigate(Configuration.AdUri);
         }
 
         /// <summary>
-        /// Stops and releases the video
+        /// Stops the video; going back from the ad's page leaves it for good and releases the video
         /// </summary>
         public async Task OnNavigatedFrom(NavigationEventArgs e)
         {
+            if (isReleased)
+                return;
             await videoClient.Stop();
-            videoClient.Dispose();
+            if (e.NavigationMode == NavigationMode.Back)
+            {
+                isReleased = true;
+                videoClient.Dispose();
+            }
         }
 
         /// <summary>

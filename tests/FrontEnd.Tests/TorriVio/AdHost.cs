@@ -3,14 +3,37 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using TorriVio.Clients;
+using System.Threading.Tasks;
 using TorriVio.DataSource;
 using TorriVio.Network;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Navigation;
 
 namespace FrontEnd.Tests.TorriVio
 {
+    /// <summary>
+    /// The app's page that shows the ad the README's way: the player beneath the web view, and the ad
+    /// told when the page is shown and left.
+    /// </summary>
+    sealed class AdPage : Page
+    {
+        AdDataSource ad;
+        public Task Left = Task.CompletedTask;
+
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            ad = (AdDataSource)e.Parameter;
+            Content = new Grid { Children = { ad.MediaPlayer, ad.WebView } };
+            ad.OnNavigatedTo((Frame)Window.Current.Content);
+        }
+
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            Left = ad.OnNavigatedFrom(e);
+        }
+    }
+
     /// <summary>
     /// An app showing the ad: the window's frame goes from the app's page to the ad's page, which opens
     /// the ad. Video files are served from 127.0.0.1 on a free port.
@@ -21,10 +44,10 @@ namespace FrontEnd.Tests.TorriVio
         public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
         public readonly string Address, Name = Guid.NewGuid().ToString("N") + ".mp4";
         public readonly Frame Frame = new Frame();
-        public readonly Page AppPage, AdPage;
+        public readonly Page AppPage;
+        public readonly AdPage AdPage;
         public readonly AdDataSource Ad;
         public int Requests;
-        bool left;
 
         public AdHost()
         {
@@ -39,15 +62,10 @@ namespace FrontEnd.Tests.TorriVio
             Window.Current.Content = Frame;
             Frame.Navigate(typeof(Page), null);
             AppPage = (Page)Frame.Content;
-            Frame.Navigate(typeof(Page), null);
-            AdPage = (Page)Frame.Content;
             Ad = new AdDataSource(new AdConfiguration { AdUri = new Uri(Address + "ad.html") });
-            Ad.OnNavigatedTo(Frame);
+            Frame.Navigate(typeof(AdPage), Ad);
+            AdPage = (AdPage)Frame.Content;
         }
-
-        public VideoClient Video { get { return ((IDataSource)Ad).VideoClient; } }
-
-        public MediaElement Player { get { return Video.MediaPlayer; } }
 
         /// <summary>The scripts sent to the ad's page.</summary>
         public string[] Sent { get { return Ad.WebView.InvokedScripts.Select(s => s.Value[0]).ToArray(); } }
@@ -55,6 +73,30 @@ namespace FrontEnd.Tests.TorriVio
         public static string Set(string name, string value)
         {
             return "L.bridge.set(\"video\",{" + name + ":\"" + value + "\"})";
+        }
+
+        /// <summary>An MP4 with only the boxes that name its length: ftyp, then moov holding mvhd.</summary>
+        public static byte[] Mp4(double seconds)
+        {
+            byte[] file = new byte[16 + 8 + 108];
+            byte[] ftyp = { 0, 0, 0, 16, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'i', (byte)'s', (byte)'o', (byte)'m', 0, 0, 2, 0 };
+            ftyp.CopyTo(file, 0);
+            Box(file, 16, 8 + 108, "moov");
+            Box(file, 24, 108, "mvhd");
+            BigEndian(file, 24 + 20, 1000);
+            BigEndian(file, 24 + 24, (uint)(seconds * 1000));
+            return file;
+        }
+
+        static void Box(byte[] file, int at, uint size, string type)
+        {
+            BigEndian(file, at, size);
+            System.Text.Encoding.ASCII.GetBytes(type).CopyTo(file, at + 4);
+        }
+
+        static void BigEndian(byte[] file, int at, uint value)
+        {
+            System.Buffers.Binary.BinaryPrimitives.WriteUInt32BigEndian(file.AsSpan(at), value);
         }
 
         /// <summary>The ad's page opens an address, as its script does.</summary>
@@ -68,11 +110,12 @@ namespace FrontEnd.Tests.TorriVio
             Open("ms-appx-web://video/load?src=" + WebUtility.UrlEncode(Address + "videos/" + Name));
         }
 
+        /// <summary>The user goes back from the ad's page to the app's page.</summary>
         public void Leave()
         {
-            if (!left)
-                Ad.OnNavigatedFrom(null).Wait();
-            left = true;
+            if (Frame.Content == AdPage)
+                Frame.GoBack();
+            AdPage.Left.Wait();
         }
 
         async void Serve()

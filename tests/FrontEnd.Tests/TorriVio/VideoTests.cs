@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using TorriVio.View;
+using Windows.Phone.UI.Input;
 using Windows.Storage;
-using Windows.UI.Xaml;
 using Windows.UI.Xaml.Media;
 using Xunit;
 
@@ -53,58 +55,100 @@ namespace FrontEnd.Tests.TorriVio
         }
 
         [Fact]
-        public void PlayPauseMuteStretchAndEnd()
+        public void PlayPauseMuteStretchAndEndOnTheAppsPlayer()
         {
             using (var host = new AdHost())
             {
-                int reachedEnd = 0;
-                host.Video.VideoReachedEnd += (s, e) => reachedEnd++;
-                host.Files[host.Name] = new byte[] { 1 };
-                host.Player.NaturalDuration = new Duration(TimeSpan.FromSeconds(1.5));
+                var player = host.Ad.MediaPlayer;
+                host.Files[host.Name] = AdHost.Mp4(1.5);
                 host.Load();
-                Wait.Until(() => host.Player.CanSeek);
+                Wait.Until(() => player.CanSeek);
 
                 host.Open("ms-appx-web://video/play");
                 Assert.Equal(0, host.Ad.WebView.Opacity);
-                Assert.Equal(MediaElementState.Playing, host.Player.CurrentState);
+                Assert.Equal(MediaElementState.Playing, player.CurrentState);
                 Assert.Contains(AdHost.Set("state", "PLAYING"), host.Sent);
                 Wait.Until(() => host.Sent.Count(s => s.Contains("currentTime")) >= 2);
 
                 host.Open("ms-appx-web://video/pause");
                 Assert.Equal(1, host.Ad.WebView.Opacity);
-                Assert.Equal(MediaElementState.Paused, host.Player.CurrentState);
+                Assert.Equal(MediaElementState.Paused, player.CurrentState);
                 Assert.Contains(AdHost.Set("state", "PAUSED"), host.Sent);
 
                 host.Open("ms-appx-web://video/mute");
                 host.Open("ms-appx-web://video/enableStretching");
-                Assert.True(host.Player.IsMuted);
-                Assert.Equal(Stretch.Fill, host.Player.Stretch);
+                Assert.True(player.IsMuted);
+                Assert.Equal(Stretch.Fill, player.Stretch);
                 host.Open("ms-appx-web://video/disableStretching");
-                Assert.Equal(Stretch.Uniform, host.Player.Stretch);
+                Assert.Equal(Stretch.Uniform, player.Stretch);
 
                 host.Open("ms-appx-web://video/play?currentTime=1000");
-                Assert.True(host.Player.Position >= TimeSpan.FromSeconds(1));
-                Wait.Until(() => reachedEnd == 1);
-                Assert.Contains(AdHost.Set("state", "COMPLETE"), host.Sent);
+                Assert.True(player.Position >= TimeSpan.FromSeconds(1));
+                Wait.Until(() => host.Sent.Contains(AdHost.Set("state", "COMPLETE")));
                 Assert.Equal(1, host.Ad.WebView.Opacity);
             }
         }
 
         [Fact]
-        public void MediaOpenedWhilePlayIsPendingSendsRoundedDurationUntilTheAdIsLeft()
+        public void VideoOpenedWhilePlayIsPendingPlaysForTheRoundedLengthItsHeaderNames()
         {
             using (var host = new AdHost())
             {
-                host.Files[host.Name] = new byte[] { 1 };
-                host.Player.NaturalDuration = new Duration(TimeSpan.FromSeconds(12.5));
-
+                host.Files[host.Name] = AdHost.Mp4(2.5);
+                var clock = Stopwatch.StartNew();
                 host.Open("ms-appx-web://video/play");
                 host.Load();
-                Wait.Until(() => host.Sent.Contains(AdHost.Set("duration", "13000")));
-                Assert.Equal(MediaElementState.Playing, host.Player.CurrentState);
+                Wait.Until(() => host.Sent.Contains(AdHost.Set("duration", "3000")));
+                Wait.Until(() => host.Sent.Contains(AdHost.Set("state", "COMPLETE")));
+
+                Assert.True(clock.Elapsed >= TimeSpan.FromSeconds(2.5));
+                var times = host.Sent.Where(s => s.Contains("currentTime")).Select(s => double.Parse(s.Split('"')[3])).ToArray();
+                Assert.True(times.Length >= 5);
+                Assert.Equal(times.OrderBy(t => t), times);
+                Assert.InRange(times.Last(), 2000, 2500);
+            }
+        }
+
+        [Fact]
+        public void LeavingForTheBrowserStopsTheVideoWhichPlaysAgainAfter()
+        {
+            using (var host = new AdHost())
+            {
+                var player = host.Ad.MediaPlayer;
+                host.Files[host.Name] = AdHost.Mp4(1.5);
+                host.Load();
+                Wait.Until(() => player.CanSeek);
+                host.Open("ms-appx-web://video/play");
+
+                host.Open("http://localhost/terms");
+                Assert.IsType<Browser>(host.Frame.Content);
+                Assert.Equal(MediaElementState.Stopped, player.CurrentState);
+                Assert.True(HardwareButtons.PressBack());
+                Assert.Same(host.AdPage, host.Frame.Content);
+
+                host.Load();
+                Wait.Until(() => host.Sent.Count(s => s == AdHost.Set("state", "READY")) == 2);
+                host.Open("ms-appx-web://video/play");
+                Assert.Equal(MediaElementState.Playing, player.CurrentState);
+            }
+        }
+
+        [Fact]
+        public void GoingBackFromTheAdReleasesTheVideoAndLeavingAgainRaisesNothing()
+        {
+            using (var host = new AdHost())
+            {
+                host.Files[host.Name] = AdHost.Mp4(1.5);
+                host.Load();
+                Wait.Until(() => host.Ad.MediaPlayer.CanSeek);
 
                 host.Leave();
-                Assert.Equal(MediaElementState.Closed, host.Player.CurrentState);
+                Assert.Equal(MediaElementState.Closed, host.Ad.MediaPlayer.CurrentState);
+
+                host.Frame.Navigate(typeof(AdPage), host.Ad);
+                var again = (AdPage)host.Frame.Content;
+                host.Frame.GoBack();
+                again.Left.Wait();
             }
         }
     }
