@@ -92,12 +92,15 @@ namespace Example
 
             // WinRTBridge: the engine player's start: take the bridge, hand it an exception handler, load the assemblies.
             var bridge = WinRTBridge.Bridge.GetInstance();
-            bridge.ExceptionHandling.SetupExceptionHandler((handle, text) => Console.WriteLine("WinRTBridge reported: " + text.Split('\n')[0]));
+            bridge.ExceptionHandling.SetupExceptionHandler((handle, text) => Console.WriteLine("WinRTBridge reported: " + string.Join(" ", text.Split('\n').Where(l => l.StartsWith("Exception:") || l.StartsWith("AdditionalInfo:")))));
             int metadata = bridge.Utils.LoadAssemblies("UnityEngine.dll\nBraveVan.dll\nTorriVio.dll");
             Console.WriteLine("WinRTBridge assemblies: " + (metadata != 0 ? "loaded" : bridge.Utils.LoadAssembliesError));
             Console.WriteLine("WinRTBridge platform invoke supported: " + bridge.Utils.IsPlatformInvokeSupported());
             bridge.Utils.ScriptingGUIContentToTempNative(new UnityEngine.GUIContent { tooltip = "a tip" }, (text, tooltip, image) => Console.WriteLine("WinRTBridge GUI content: " + text + ", " + tooltip));
-            Console.WriteLine("WinRTBridge native pointer of a string: " + bridge.Marshalling.MarshalFirstFieldIntoNativePtr("not an engine object"));
+            // A deliberate mistake: a string is no engine object, so the bridge has no marshaler for its
+            // type; it reports that to the handler and returns 0 instead of throwing.
+            Console.WriteLine("WinRTBridge handling a mistake, a string passed as an engine object:");
+            Console.WriteLine("WinRTBridge native pointer of the string: " + bridge.Marshalling.MarshalFirstFieldIntoNativePtr("not an engine object"));
             Console.WriteLine("WinRTBridge objects held for the player: " + bridge.GCHandledObjects.AllocatedObjectCount);
         }
     }

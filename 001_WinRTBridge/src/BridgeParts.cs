@@ -29,34 +29,17 @@ namespace WinRTBridge
 	}
 
 	/// <summary>
-	/// The static members of the component's public classes, as their Static attributes name them.
+	/// The static faces of the component's public classes, named only by their Static attributes.
 	/// </summary>
 	interface IWinRTBridgeStatic
 	{
-		global::WinRTBridge.WinRTBridge GetInstance();
 	}
 
 	interface ITypeInformationStatic
 	{
-		int GetObjectTypeIdFromObjectHandle(long objectHandle);
-		global::Windows.UI.Xaml.Interop.TypeName GetTypeFromTypeId(int typeId);
-		int GetTypeIdFromObject(object obj);
-		int GetTypeIdFromSystemTypeObjectHandle(long objectHandle);
-		int GetTypeIdFromType(global::Windows.UI.Xaml.Interop.TypeName type);
-		long GetTypeObjectHandleFromTypeId(int typeId);
 	}
 
 	interface IUtilsStatic
 	{
-		bool IsDebuggerAttached();
-		void ThrowException(Int64 exceptionObject);
-		void ThrowNewException(String message);
-		void ThrowNewArgumentException(String message);
-		void ThrowNewIndexOutOfRangeException(String message);
-		void ThrowNewInvalidOperationException(String message);
-		void ThrowNewNotImplementedException(String message);
-		void ThrowNewNullReferenceException(String message);
-		void ThrowNewSecurityException(String message);
-		void ThrowNewUnityException(String message);
 	}
 }

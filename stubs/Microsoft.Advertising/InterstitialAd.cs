@@ -7,13 +7,11 @@ namespace Microsoft.Advertising.WinRT.UI
 {
     public enum AdType
     {
-        Display = 0,
         Video = 1,
     }
 
     public enum InterstitialAdState
     {
-        NotReady = 0,
         Ready = 1,
         Showing = 2,
         Closed = 3,
@@ -21,8 +19,6 @@ namespace Microsoft.Advertising.WinRT.UI
 
     public enum ErrorCode
     {
-        Unknown = 0,
-        NoAdAvailable = 1,
     }
 
     public sealed class AdErrorEventArgs : EventArgs
@@ -45,14 +41,10 @@ namespace Microsoft.Advertising.WinRT.UI
 
         public InterstitialAdState State { get; private set; }
         public AdType RequestedType { get; private set; }
-        public string ApplicationId { get; private set; }
-        public string AdUnitId { get; private set; }
 
         public void RequestAd(AdType adType, string applicationId, string adUnitId)
         {
             RequestedType = adType;
-            ApplicationId = applicationId;
-            AdUnitId = adUnitId;
             State = InterstitialAdState.Ready;
             AdReady?.Invoke(this, null);
         }

@@ -7,9 +7,8 @@ namespace UmengSDK
 {
     public static class UmengAnalytics
     {
-        /// <summary>The app key and channel of the started session; null until StartTrackAsync.</summary>
+        /// <summary>The app key of the started session; null until StartTrackAsync.</summary>
         public static string AppKey { get; private set; }
-        public static string Channel { get; private set; }
 
         /// <summary>Each tracked event: its id and its label or parameters (null when none).</summary>
         public static List<KeyValuePair<string, object>> TrackedEvents { get; } = new List<KeyValuePair<string, object>>();
@@ -20,7 +19,6 @@ namespace UmengSDK
         public static Task StartTrackAsync(string appKey, string channel)
         {
             AppKey = appKey;
-            Channel = channel;
             return Task.CompletedTask;
         }
 

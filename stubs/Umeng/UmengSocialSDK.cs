@@ -9,7 +9,6 @@ namespace UmengSocialSDK
     {
         Success = 0,
         Cancel = 1,
-        Error = 2,
     }
 
     public sealed class ShareResult
@@ -37,10 +36,7 @@ namespace UmengSocialSDK
     {
         public UmengPicture(byte[] picture, string text) : base(text)
         {
-            Picture = picture;
         }
-
-        public byte[] Picture { get; }
     }
 
     public abstract class UmengClient
@@ -53,10 +49,7 @@ namespace UmengSocialSDK
 
         protected UmengClient(string appKey)
         {
-            AppKey = appKey;
         }
-
-        public string AppKey { get; }
 
         public Task<ShareResult> ShareTextAsync(UmengText text, bool useClient)
         {

@@ -13,7 +13,6 @@ namespace Windows.ApplicationModel.Store
 {
     public enum ProductType
     {
-        Unknown = 0,
         Durable = 1,
         Consumable = 2,
     }
@@ -30,14 +29,10 @@ namespace Windows.ApplicationModel.Store
     {
         Succeeded = 0,
         NothingToFulfill = 1,
-        PurchasePending = 2,
-        PurchaseReverted = 3,
-        ServerError = 4,
     }
 
     public sealed class ProductListing
     {
-        public string ProductId { get; internal set; }
         public string Name { get; internal set; }
         public string FormattedPrice { get; internal set; }
         public ProductType ProductType { get; internal set; }
@@ -50,7 +45,6 @@ namespace Windows.ApplicationModel.Store
 
     public sealed class ProductLicense
     {
-        public string ProductId { get; internal set; }
         public bool IsActive { get; internal set; }
     }
 
@@ -130,13 +124,12 @@ namespace Windows.ApplicationModel.Store
                     XElement market = product.Element("MarketData");
                     products[id] = new ProductListing
                     {
-                        ProductId = id,
                         Name = (string)market.Element("Name"),
                         FormattedPrice = (string)market.Element("CurrencySymbol") + (string)market.Element("Price"),
                         ProductType = (ProductType)Enum.Parse(typeof(ProductType), (string)product.Attribute("ProductType") ?? "Durable"),
                     };
                     XElement license = root.Element("LicenseInformation")?.Elements("Product").FirstOrDefault(p => (string)p.Attribute("ProductId") == id);
-                    licenses[id] = new ProductLicense { ProductId = id, IsActive = license != null && (bool)license.Element("IsActive") };
+                    licenses[id] = new ProductLicense { IsActive = license != null && (bool)license.Element("IsActive") };
                 }
                 lock (unfulfilled)
                 {

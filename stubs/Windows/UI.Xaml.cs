@@ -72,17 +72,13 @@ namespace Windows.UI.Xaml.Media
 {
     public enum Stretch
     {
-        None = 0,
         Fill = 1,
         Uniform = 2,
-        UniformToFill = 3,
     }
 
     public enum MediaElementState
     {
         Closed = 0,
-        Opening = 1,
-        Buffering = 2,
         Playing = 3,
         Paused = 4,
         Stopped = 5,
@@ -94,8 +90,6 @@ namespace Windows.UI.Xaml.Navigation
     public enum NavigationCacheMode
     {
         Disabled = 0,
-        Required = 1,
-        Enabled = 2,
     }
 
     public enum NavigationMode

@@ -7,10 +7,7 @@ namespace Windows.UI.Core
 {
     public enum CoreDispatcherPriority
     {
-        Idle = -2,
-        Low = -1,
         Normal = 0,
-        High = 1,
     }
 
     public delegate void DispatchedHandler();
@@ -61,12 +58,6 @@ namespace Windows.UI.Xaml.Controls
         {
         }
     }
-}
-
-namespace Windows.UI
-{
-    /// <summary>Imported only.</summary>
-    public struct Color { }
 }
 
 namespace Windows.UI.Popups

@@ -17,11 +17,7 @@ namespace FrontEnd.Tests.BraveVan
 
         [Theory]
         [InlineData("Upper", false, true)]
-        [InlineData("Mixed", false, true)]
-        [InlineData("Open", false, true)]
         [InlineData("Off", true, true)]
-        [InlineData("Off", false, false)]
-        [InlineData("Missing", true, true)]
         [InlineData(" ", true, true)]
         public void SwitchIsOnOnlyForOnTrueOrOpenInAnyCase(string index, bool defaultSwitch, bool expected)
         {

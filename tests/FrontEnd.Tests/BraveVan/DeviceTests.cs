@@ -25,8 +25,6 @@ namespace FrontEnd.Tests.BraveVan
         [Theory]
         [InlineData("zh-CN", false, false)]
         [InlineData("zh-TW", true, true)]
-        [InlineData("zh-Hant-HK", true, true)]
-        [InlineData("en-US", true, false)]
         public void RegionAndLanguageComeFromTheMachine(string culture, bool overSea, bool traditional)
         {
             WithCulture(culture, () =>

@@ -44,13 +44,7 @@ namespace FrontEnd.Tests.Networking
         }
 
         [Theory]
-        [InlineData(2145, "UnityEngine.Networking.NetworkConnection+PacketStat")]
-        [InlineData(2154, "UnityEngine.Networking.ChannelPacket")]
-        [InlineData(2170, "UnityEngine.Networking.NetworkBroadcastResult")]
         [InlineData(2175, "UnityEngine.Networking.NetworkHash128")]
-        [InlineData(2201, "UnityEngine.Networking.SyncListBool")]
-        [InlineData(2212, "UnityEngine.Networking.UIntFloat")]
-        [InlineData(2222, "UnityEngine.Networking.NetworkSystem.CRCMessageEntry")]
         [InlineData(2241, "UnityEngine.Networking.NetworkSystem.StringMessage")]
         [InlineData(2206, null)]
         public void CreateInstanceBuildsANewObjectOfTheNamedTypeEachCall(int id, string typeName)

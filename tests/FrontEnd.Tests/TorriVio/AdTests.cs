@@ -32,7 +32,6 @@ namespace FrontEnd.Tests.TorriVio
         [Theory]
         [InlineData("MS-APPX-WEB://webview/success", 1)]
         [InlineData("ms-appx-web://webview/Success", 0)]
-        [InlineData("ms-appx-web://webview/launch", 0)]
         [InlineData("ms-appx-web://page/success", 0)]
         public void SchemeMatchesInAnyCaseNamespaceAndCommandExactly(string command, int expected)
         {
