@@ -110,6 +110,14 @@ namespace FrontEnd.Tests.TorriVio
             Open("ms-appx-web://video/load?src=" + WebUtility.UrlEncode(Address + "videos/" + Name));
         }
 
+        /// <summary>The page loads a 1.5 s video, and the player opens it.</summary>
+        public void LoadOpened()
+        {
+            Files[Name] = Mp4(1.5);
+            Load();
+            Wait.Until(() => Ad.MediaPlayer.CanSeek);
+        }
+
         /// <summary>The user goes back from the ad's page to the app's page.</summary>
         public void Leave()
         {

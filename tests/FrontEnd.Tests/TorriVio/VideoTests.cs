@@ -60,9 +60,7 @@ namespace FrontEnd.Tests.TorriVio
             using (var host = new AdHost())
             {
                 var player = host.Ad.MediaPlayer;
-                host.Files[host.Name] = AdHost.Mp4(1.5);
-                host.Load();
-                Wait.Until(() => player.CanSeek);
+                host.LoadOpened();
 
                 host.Open("ms-appx-web://video/play");
                 Assert.Equal(0, host.Ad.WebView.Opacity);
@@ -115,9 +113,7 @@ namespace FrontEnd.Tests.TorriVio
             using (var host = new AdHost())
             {
                 var player = host.Ad.MediaPlayer;
-                host.Files[host.Name] = AdHost.Mp4(1.5);
-                host.Load();
-                Wait.Until(() => player.CanSeek);
+                host.LoadOpened();
                 host.Open("ms-appx-web://video/play");
 
                 host.Open("http://localhost/terms");
@@ -138,9 +134,7 @@ namespace FrontEnd.Tests.TorriVio
         {
             using (var host = new AdHost())
             {
-                host.Files[host.Name] = AdHost.Mp4(1.5);
-                host.Load();
-                Wait.Until(() => host.Ad.MediaPlayer.CanSeek);
+                host.LoadOpened();
 
                 host.Leave();
                 Assert.Equal(MediaElementState.Closed, host.Ad.MediaPlayer.CurrentState);
