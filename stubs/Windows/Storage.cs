@@ -1,9 +1,12 @@
-// Stand-in for Windows.Storage: the app's settings containers are kept in memory and its local and
-// roaming folders are real directories under one root (WINDOWS_APPDATA_ROOT, or the temp folder).
+// Stand-in for Windows.Storage: the app's settings containers keep their values, with their types, in a
+// file each (read when first used, written on each change) and its local and roaming folders are real
+// directories, all under one root (WINDOWS_APPDATA_ROOT, or the temp folder).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Windows.Storage.FileProperties;
 using Windows.Storage.Streams;
@@ -38,16 +41,106 @@ namespace Windows.Storage
     /// <summary>The values of a settings container: a missing key reads as null, Add throws on a duplicate.</summary>
     public sealed class ApplicationDataContainerSettings : Dictionary<string, object>
     {
+        private readonly string file;
+
+        internal ApplicationDataContainerSettings(string file)
+        {
+            this.file = file;
+            if (File.Exists(file))
+            {
+                foreach (KeyValuePair<string, string[]> entry in JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(file)))
+                    base[entry.Key] = Read(entry.Value[0], entry.Value[1]);
+            }
+        }
+
         public new object this[string key]
         {
             get { object value; return TryGetValue(key, out value) ? value : null; }
-            set { base[key] = value; }
+            set
+            {
+                lock (this)
+                {
+                    Write(value);
+                    base[key] = value;
+                    Save();
+                }
+            }
+        }
+
+        public new void Add(string key, object value)
+        {
+            lock (this)
+            {
+                Write(value);
+                base.Add(key, value);
+                Save();
+            }
+        }
+
+        public new bool Remove(string key)
+        {
+            lock (this)
+            {
+                bool removed = base.Remove(key);
+                Save();
+                return removed;
+            }
+        }
+
+        public new void Clear()
+        {
+            lock (this)
+            {
+                base.Clear();
+                Save();
+            }
+        }
+
+        private void Save()
+        {
+            Dictionary<string, string[]> entries = new Dictionary<string, string[]>();
+            foreach (KeyValuePair<string, object> entry in this)
+                entries[entry.Key] = Write(entry.Value);
+            File.WriteAllText(file, JsonSerializer.Serialize(entries));
+        }
+
+        /// <summary>A value as its type and text: the int, float, string and byte array the SDK stores; other types throw, before a change.</summary>
+        private static string[] Write(object value)
+        {
+            if (value is int)
+                return new[] { "Int32", ((int)value).ToString(CultureInfo.InvariantCulture) };
+            if (value is float)
+                return new[] { "Single", ((float)value).ToString("R", CultureInfo.InvariantCulture) };
+            if (value is byte[])
+                return new[] { "Byte[]", Convert.ToBase64String((byte[])value) };
+            if (value == null || value is string)
+                return new[] { "String", (string)value };
+            throw new NotSupportedException("Data of this type is not supported: " + value.GetType().Name);
+        }
+
+        private static object Read(string type, string text)
+        {
+            switch (type)
+            {
+                case "Int32": return int.Parse(text, CultureInfo.InvariantCulture);
+                case "Single": return float.Parse(text, CultureInfo.InvariantCulture);
+                case "Byte[]": return Convert.FromBase64String(text);
+                default: return text;
+            }
         }
     }
 
     public sealed class ApplicationDataContainer
     {
-        public ApplicationDataContainerSettings Values { get; } = new ApplicationDataContainerSettings();
+        private readonly Lazy<ApplicationDataContainerSettings> values;
+
+        internal ApplicationDataContainer(string file)
+        {
+            values = new Lazy<ApplicationDataContainerSettings>(() => new ApplicationDataContainerSettings(file));
+        }
+
+        /// <summary>Read from the container's file when first used.</summary>
+        public ApplicationDataContainerSettings Values { get { return values.Value; } }
     }
 
     public sealed class ApplicationData
@@ -69,10 +162,12 @@ namespace Windows.Storage
             }
             LocalFolder = new StorageFolder(Directory.CreateDirectory(global::System.IO.Path.Combine(root, "LocalState")).FullName);
             RoamingFolder = new StorageFolder(Directory.CreateDirectory(global::System.IO.Path.Combine(root, "RoamingState")).FullName);
+            LocalSettings = new ApplicationDataContainer(global::System.IO.Path.Combine(root, "LocalSettings.json"));
+            RoamingSettings = new ApplicationDataContainer(global::System.IO.Path.Combine(root, "RoamingSettings.json"));
         }
 
-        public ApplicationDataContainer LocalSettings { get; } = new ApplicationDataContainer();
-        public ApplicationDataContainer RoamingSettings { get; } = new ApplicationDataContainer();
+        public ApplicationDataContainer LocalSettings { get; }
+        public ApplicationDataContainer RoamingSettings { get; }
         public StorageFolder LocalFolder { get; }
         public StorageFolder RoamingFolder { get; }
     }

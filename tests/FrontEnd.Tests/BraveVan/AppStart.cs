@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using BraveVan;
 using Windows.UI.Xaml.Controls;
@@ -15,6 +17,15 @@ namespace FrontEnd.Tests.BraveVan
     {
         static readonly object gate = new object();
         static bool started;
+
+        /// <summary>Each test run is a newly installed app: its own app data root, removed at the end.</summary>
+        [ModuleInitializer]
+        internal static void FreshAppData()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "FrontEnd.Tests", Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("WINDOWS_APPDATA_ROOT", root);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (Directory.Exists(root)) Directory.Delete(root, true); };
+        }
 
         public static void Run()
         {
@@ -32,10 +43,10 @@ namespace FrontEnd.Tests.BraveVan
             }
         }
 
-        /// <summary>Runs body against a new, not yet started instance of a manager, then puts the live one back.</summary>
-        public static void BeforeInit<T>(Action body)
+        /// <summary>Runs body against a new, not yet started instance of a manager (or ApplicationData, field "_current"), then puts the live one back.</summary>
+        public static void BeforeInit<T>(Action body, string name = "_instance")
         {
-            FieldInfo field = typeof(T).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            FieldInfo field = typeof(T).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
             object live = field.GetValue(null);
             field.SetValue(null, null);
             try { body(); }

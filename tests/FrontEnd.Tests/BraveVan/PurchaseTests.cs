@@ -8,7 +8,7 @@ namespace FrontEnd.Tests.BraveVan
 {
     public class PurchaseTests
     {
-        static PurchaseResult Buy(string productID, ProductPurchaseStatus storeAnswer = ProductPurchaseStatus.NotPurchased)
+        internal static PurchaseResult Buy(string productID, ProductPurchaseStatus storeAnswer = ProductPurchaseStatus.NotPurchased)
         {
             CurrentAppSimulator.NextPurchaseStatus = storeAnswer;
             var result = new TaskCompletionSource<PurchaseResult>();
@@ -17,7 +17,7 @@ namespace FrontEnd.Tests.BraveVan
             return result.Task.Result;
         }
 
-        static List<string> Undelivered()
+        internal static List<string> Undelivered()
         {
             var result = new TaskCompletionSource<List<string>>();
             Yodo1PurchaseManager.GetUndeliveredPurchase_MS(true, list => result.TrySetResult(list));

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using BraveVan;
+using Windows.ApplicationModel.Store;
 using Windows.Storage;
 using Xunit;
 
@@ -28,6 +29,33 @@ namespace FrontEnd.Tests.BraveVan
             Assert.True(Roaming.ContainsKey("blob"));
             Assert.False(Local.ContainsKey("blob"));
             Assert.Equal(3, Yodo1StorageManager.GetInt("missing", 3));
+        }
+
+        [Fact]
+        public void SettingsAndAnUndeliveredConsumableOutliveTheRun()
+        {
+            AppStart.Run();
+            Yodo1StorageManager.SetInt("nextLevel", 8);
+            Yodo1StorageManager.SetFloat("nextVolume", 0.1f);
+            Yodo1StorageManager.SetString("nextName", "van\tvan");
+            Yodo1StorageManager.SetBytes("nextBlob", new byte[] { 0, 255 });
+            Yodo1StorageManager.SetBackDictionary("nextDict", new Dictionary<string, object> { { "a", "1" } });
+            Assert.Equal(PurchaseResult.SuccessButNeedWork, PurchaseTests.Buy("coins_100", ProductPurchaseStatus.Succeeded));
+
+            // The next start: new settings read from the app data root, and a storage manager started on them.
+            AppStart.BeforeInit<ApplicationData>(() => AppStart.BeforeInit<Yodo1StorageManager>(() =>
+            {
+                Yodo1StorageManager.Instance.Init(false);
+                Assert.Equal(8, Yodo1StorageManager.GetInt("nextLevel"));
+                Assert.Equal(0.1f, Yodo1StorageManager.GetFloat("nextVolume"));
+                Assert.Equal("van\tvan", Yodo1StorageManager.GetString("nextName"));
+                Assert.Equal(new byte[] { 0, 255 }, Yodo1StorageManager.GetBytes("nextBlob"));
+                Assert.Equal("1", Yodo1StorageManager.GetBackDictionary("nextDict")["a"]);
+                Assert.Equal(5, Yodo1StorageManager.GetInt("neverStored", 5));
+                Assert.Equal(new[] { "coins_100" }, PurchaseTests.Undelivered());
+            }), "_current");
+            // This run goes on with its own settings: it delivers the consumable too.
+            Assert.Equal(new[] { "coins_100" }, PurchaseTests.Undelivered());
         }
 
         [Fact]
