@@ -15,7 +15,6 @@ namespace Windows.Storage
 {
     public enum CreationCollisionOption
     {
-        GenerateUniqueName = 0,
         ReplaceExisting = 1,
         FailIfExists = 2,
         OpenIfExists = 3,
@@ -24,12 +23,10 @@ namespace Windows.Storage
     public enum FileAccessMode
     {
         Read = 0,
-        ReadWrite = 1,
     }
 
     public interface IStorageItem
     {
-        string Name { get; }
         string Path { get; }
     }
 
@@ -180,7 +177,6 @@ namespace Windows.Storage
         }
 
         public string Path { get; }
-        public string Name { get { return global::System.IO.Path.GetFileName(Path.TrimEnd(global::System.IO.Path.DirectorySeparatorChar)); } }
 
         public Task<StorageFolder> GetFolderAsync(string name)
         {
@@ -270,11 +266,10 @@ namespace Windows.Storage
             }
         }
 
+        /// <summary>Opens the file for reading, the only access the parts ask for.</summary>
         public Task<IRandomAccessStream> OpenAsync(FileAccessMode accessMode)
         {
-            return Task.Run(() => (IRandomAccessStream)new FileRandomAccessStream(accessMode == FileAccessMode.Read
-                ? new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)
-                : new FileStream(Path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read)));
+            return Task.Run(() => (IRandomAccessStream)new FileRandomAccessStream(new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)));
         }
 
         public Task<BasicProperties> GetBasicPropertiesAsync()
@@ -330,11 +325,6 @@ namespace System
     public static class WindowsRuntimeSystemExtensions
     {
         public static Task<TResult> AsTask<TResult>(this Task<TResult> source)
-        {
-            return source;
-        }
-
-        public static Task AsTask(this Task source)
         {
             return source;
         }
