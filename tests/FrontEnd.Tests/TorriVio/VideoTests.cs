@@ -124,6 +124,8 @@ namespace FrontEnd.Tests.TorriVio
 
                 host.Load();
                 Wait.Until(() => host.Sent.Count(s => s == AdHost.Set("state", "READY")) == 2);
+                // The stopped player has opened the video again.
+                Wait.Until(() => player.CurrentState != MediaElementState.Stopped);
                 host.Open("ms-appx-web://video/play");
                 Assert.Equal(MediaElementState.Playing, player.CurrentState);
             }
