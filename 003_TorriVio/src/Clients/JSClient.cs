@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using TorriVio.DataSource;
@@ -202,9 +203,9 @@ namespace TorriVio.Clients
         private async Task PauseVideo(Dictionary<string, string> parametrs)
         {
             // With no query parameters the position defaults to 0. If any parameter is present,
-            // "currentTime" must be among them and hold a whole number, or the indexer or
-            // Convert.ToInt32 throws.
-            var currentTime = parametrs.Count == 0 ? 0 : Convert.ToInt32(parametrs["currentTime"]);
+            // "currentTime" must be among them and hold a number, or the indexer or
+            // Convert.ToDouble throws; a fractional time is cut to whole milliseconds.
+            var currentTime = parametrs.Count == 0 ? 0 : (int)Convert.ToDouble(parametrs["currentTime"], CultureInfo.InvariantCulture);
             await datasource.VideoClient.Pause(currentTime);
             return;
         }
@@ -212,8 +213,8 @@ namespace TorriVio.Clients
         private async Task PlayVideo(Dictionary<string, string> parametrs)
         {
             // Same rule as PauseVideo: an empty query means start from 0, otherwise "currentTime"
-            // is required and must parse as an int.
-            var currentTime = parametrs.Count == 0 ? 0 : Convert.ToInt32(parametrs["currentTime"]);
+            // is required and must parse as a number.
+            var currentTime = parametrs.Count == 0 ? 0 : (int)Convert.ToDouble(parametrs["currentTime"], CultureInfo.InvariantCulture);
             await datasource.VideoClient.Play(currentTime);
             return;
         }

@@ -144,6 +144,7 @@ namespace TorriVio.Clients
             }
             catch (Exception ex)
             {
+                OnVideoLoadingFailed(ex.ToString());
                 state = "BROKEN";
                 Logging.LogDebug(ex.Message);
             }
@@ -250,13 +251,13 @@ namespace TorriVio.Clients
         }
 
         /// <summary>
-        /// Pause relies on the timer created by an earlier Play.
+        /// Pause stops the timer of an earlier Play, if there was one.
         /// </summary>
         public async Task Pause(int time)
         {
             if (MediaPlayer.CanSeek && time >= 0)
                 MediaPlayer.Position = new TimeSpan(0, 0, 0, 0, time);
-            timer.Stop();
+            StopTimer();
             await datasource.JsClient.SetState("PAUSED");
             MediaPlayer.Pause();
             isNeedPlay = false;
@@ -299,6 +300,7 @@ namespace TorriVio.Clients
         /// </summary>
         void SetupTimer()
         {
+            StopTimer();
             timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMilliseconds(250);
             StartTimer();

@@ -5,9 +5,9 @@ namespace TorriVio.Utility
     /// </summary>
     public enum LogLevelValues
     {
-        Error = 0,
-        Debug = 10,
-        Info = 20,
+        Error = 20,
+        Debug = 0,
+        Info = 10,
         Off = 30
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using TorriVio.View;
 using Windows.Phone.UI.Input;
 using Windows.Storage;
@@ -84,6 +85,33 @@ namespace FrontEnd.Tests.TorriVio
                 Assert.True(player.Position >= TimeSpan.FromSeconds(1));
                 Wait.Until(() => host.Sent.Contains(AdHost.Set("state", "COMPLETE")));
                 Assert.Equal(1, host.Ad.WebView.Opacity);
+            }
+        }
+
+        [Fact]
+        public void PauseBeforePlayFractionalTimesAndASecondPlayAreCarriedOut()
+        {
+            using (var host = new AdHost())
+            {
+                var player = host.Ad.MediaPlayer;
+                host.LoadOpened();
+
+                host.Open("ms-appx-web://video/pause");
+                Assert.Equal(AdHost.Set("state", "PAUSED"), host.Sent.Last());
+
+                host.Open("ms-appx-web://video/play?currentTime=500.5");
+                Assert.Equal(MediaElementState.Playing, player.CurrentState);
+                Assert.True(player.Position >= TimeSpan.FromMilliseconds(500));
+                host.Open("ms-appx-web://video/play");
+                host.Open("ms-appx-web://video/pause?currentTime=700.25");
+                Assert.Equal(MediaElementState.Paused, player.CurrentState);
+                Assert.InRange(player.Position, TimeSpan.FromMilliseconds(700), TimeSpan.FromMilliseconds(800));
+
+                // No timer is left sending the position.
+                Thread.Sleep(100);
+                var sent = host.Sent.Length;
+                Thread.Sleep(600);
+                Assert.Equal(sent, host.Sent.Length);
             }
         }
 
