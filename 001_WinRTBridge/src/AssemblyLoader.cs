@@ -142,7 +142,7 @@ namespace WinRTBridge
                     return 399;
                 if (String.Compare(name, "Assembly-UnityScript-firstpass.dll", StringComparison.OrdinalIgnoreCase) == 0)
                     return 398;
-                if (String.Compare(name, "Assembly-Boo.dll-firstpass", StringComparison.OrdinalIgnoreCase) == 0)
+                if (String.Compare(name, "Assembly-Boo-firstpass.dll", StringComparison.OrdinalIgnoreCase) == 0)
                     return 397;
 
                 return 0;

@@ -271,12 +271,14 @@ namespace WinRTBridge
             if (handleId == -1)
                 return;
 
-            // This decoding is the inverse of GenerateHandleId. It takes no lock on _blocks,
-            // unlike GCHandleToObject.
+            // This decoding is the inverse of GenerateHandleId.
             int blockId = (int)(handleId >> Block.kMaxHandlesShift);
             int handleIdInBlock = (int)(handleId & Block.kHandleMask);
 
-            _blocks[blockId].FreeHandle(handleIdInBlock);
+            lock (_blocks)
+            {
+                _blocks[blockId].FreeHandle(handleIdInBlock);
+            }
         }
 
         public static object GCHandleToObject([In]Int64 handleId)
