@@ -288,8 +288,12 @@ namespace BraveVan
             }
             else
             {
-                // An unsupported channel only logs and never calls callBack.
+                // An unsupported channel logs and reports the share as failed.
                 Yodo1WSAManager.LogWithConsole("Cannot Get UmengClient");
+                if (callBack != null)
+                {
+                    callBack(false);
+                }
             }
         }
 
