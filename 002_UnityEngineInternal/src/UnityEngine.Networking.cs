@@ -14,7 +14,7 @@ namespace UnityEngine.Internal {
                     // An id with no case gives zero rather than throwing, so callers must check
                     // for zero before passing it to GCHandle.FromIntPtr, which fails on a zero
                     // pointer.
-                    return (nint)0;
+                    return 0;
                 // Each id in this switch must name one factory type. Renumbering a case changes
                 // which object an existing id produces.
                 case 2140:
@@ -22,211 +22,211 @@ namespace UnityEngine.Internal {
                     // roots one more object until the caller frees it with
                     // GCHandle.FromIntPtr(ptr).Free(). Treat the returned pointer as owned by the
                     // caller.
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2140()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2140()));
                 case 2141:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2141()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2141()));
                 case 2142:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2142()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2142()));
                 case 2143:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2143()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2143()));
                 case 2144:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2144()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2144()));
                 case 2145:
                     // This type is nested in NetworkConnection, so its factory has to reach it
                     // through the outer type name.
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.PacketStatActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.PacketStatActivator()));
                 case 2146:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2146()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2146()));
                 case 2147:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2147()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2147()));
                 case 2148:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2148()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2148()));
                 case 2149:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2149()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2149()));
                 case 2150:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2150()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2150()));
                 case 2151:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2151()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2151()));
                 case 2152:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ChannelBufferActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ChannelBufferActivator()));
                 case 2153:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2153()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2153()));
                 case 2154:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ChannelPacketActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ChannelPacketActivator()));
                 case 2155:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ChannelsActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ChannelsActivator()));
                 case 2156:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2156()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2156()));
                 case 2157:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2157()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2157()));
                 case 2158:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2158()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2158()));
                 case 2159:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ClientSceneActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ClientSceneActivator()));
                 case 2160:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2160()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2160()));
                 case 2161:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ConnectionArrayActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ConnectionArrayActivator()));
                 case 2162:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.FloatConversionActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.FloatConversionActivator()));
                 case 2163:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.LocalClientActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.LocalClientActivator()));
                 case 2164:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.LogFilterActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.LogFilterActivator()));
                 case 2165:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2165()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2165()));
                 case 2166:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.MsgTypeActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.MsgTypeActivator()));
                 case 2167:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetBufferActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetBufferActivator()));
                 case 2168:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkAnimatorActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkAnimatorActivator()));
                 case 2169:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkBehaviourActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkBehaviourActivator()));
                 case 2170:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkBroadcastResultActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkBroadcastResultActivator()));
                 case 2171:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkCRCActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkCRCActivator()));
                 case 2172:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkClientActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkClientActivator()));
                 case 2173:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkConnectionActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkConnectionActivator()));
                 case 2174:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkDiscoveryActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkDiscoveryActivator()));
                 case 2175:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkHash128Activator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkHash128Activator()));
                 case 2176:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkIdentityActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkIdentityActivator()));
                 case 2177:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkInstanceIdActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkInstanceIdActivator()));
                 case 2178:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkLobbyManagerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkLobbyManagerActivator()));
                 case 2179:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkLobbyPlayerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkLobbyPlayerActivator()));
                 case 2180:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkManagerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkManagerActivator()));
                 case 2181:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkManagerHUDActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkManagerHUDActivator()));
                 case 2182:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkMessageActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkMessageActivator()));
                 case 2183:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkMessageHandlersActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkMessageHandlersActivator()));
                 case 2184:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkProximityCheckerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkProximityCheckerActivator()));
                 case 2185:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkReaderActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkReaderActivator()));
                 case 2186:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkSceneActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkSceneActivator()));
                 case 2187:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkSceneIdActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkSceneIdActivator()));
                 case 2188:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkServerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkServerActivator()));
                 case 2189:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2189()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2189()));
                 case 2190:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkStartPositionActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkStartPositionActivator()));
                 case 2191:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkTransformActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkTransformActivator()));
                 case 2192:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkTransformChildActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkTransformChildActivator()));
                 case 2193:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkTransformVisualizerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkTransformVisualizerActivator()));
                 case 2194:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NetworkWriterActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NetworkWriterActivator()));
                 case 2195:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.PlayerControllerActivator()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.PlayerControllerActivator()));
                 case 2196:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2196()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2196()));
                 case 2197:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2197()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2197()));
                 case 2198:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2198()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2198()));
                 case 2199:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingOne()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingOne()));
                 case 2200:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingTwo()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingTwo()));
                 case 2201:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.SyncListBoolFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.SyncListBoolFactory()));
                 case 2202:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.SyncListFloatFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.SyncListFloatFactory()));
                 case 2203:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.SyncListIntFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.SyncListIntFactory()));
                 case 2204:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.SyncListStringFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.SyncListStringFactory()));
                 case 2205:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.SyncListUIntFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.SyncListUIntFactory()));
                 case 2206:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2206()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2206()));
                 case 2207:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2207()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2207()));
                 case 2208:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2208()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2208()));
                 case 2209:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2209()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2209()));
                 case 2210:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UnityTypeMarker2210()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UnityTypeMarker2210()));
                 case 2211:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingThree()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingThree()));
                 case 2212:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.UIntFloatFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.UIntFloatFactory()));
                 case 2213:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.LocalConnectionToClientFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.LocalConnectionToClientFactory()));
                 case 2214:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.LocalConnectionToServerFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.LocalConnectionToServerFactory()));
                 case 2215:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingFour()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingFour()));
                 case 2216:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingFive()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingFive()));
                 case 2217:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.AddPlayerMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.AddPlayerMessageFactory()));
                 case 2218:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.AnimationMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.AnimationMessageFactory()));
                 case 2219:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.AnimationParametersMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.AnimationParametersMessageFactory()));
                 case 2220:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.AnimationTriggerMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.AnimationTriggerMessageFactory()));
                 case 2221:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.CrcMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.CrcMessageFactory()));
                 case 2222:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.CrcMessageEntryFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.CrcMessageEntryFactory()));
                 case 2223:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingSix()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingSix()));
                 case 2224:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ClientAuthorityMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ClientAuthorityMessageFactory()));
                 case 2225:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.EmptyMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.EmptyMessageFactory()));
                 case 2226:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ErrorMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ErrorMessageFactory()));
                 case 2227:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.IntegerMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.IntegerMessageFactory()));
                 case 2228:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.LobbyReadyToBeginMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.LobbyReadyToBeginMessageFactory()));
                 case 2229:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.NotReadyMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.NotReadyMessageFactory()));
                 case 2230:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ObjectDestroyMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ObjectDestroyMessageFactory()));
                 case 2231:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ObjectSpawnFinishedMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ObjectSpawnFinishedMessageFactory()));
                 case 2232:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ObjectSpawnMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ObjectSpawnMessageFactory()));
                 case 2233:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ObjectSpawnSceneMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ObjectSpawnSceneMessageFactory()));
                 case 2234:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.OverrideTransformMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.OverrideTransformMessageFactory()));
                 case 2235:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.OwnerMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.OwnerMessageFactory()));
                 case 2236:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.PeerInfoMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.PeerInfoMessageFactory()));
                 case 2237:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReservedTypeBindingSeven()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReservedTypeBindingSeven()));
                 case 2238:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.PeerListMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.PeerListMessageFactory()));
                 case 2239:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.ReadyMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.ReadyMessageFactory()));
                 case 2240:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.RemovePlayerMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.RemovePlayerMessageFactory()));
                 case 2241:
-                    return (nint)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)new UnityEngine.Internal.Types.StringMessageFactory()));
+                    return System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new UnityEngine.Internal.Types.StringMessageFactory()));
             }
         }
     }
@@ -395,7 +395,7 @@ namespace UnityEngine.Internal.Types {
     /// Creates a NetworkConnection.PacketStat through its nuint constructor, passing zero.
     /// </summary>
     public sealed class PacketStatActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkConnection.PacketStat((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkConnection.PacketStat((nuint)0U);
     }
 }
 
@@ -447,7 +447,7 @@ namespace UnityEngine.Internal.Types {
     /// calls.
     /// </summary>
     public sealed class ChannelBufferActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.ChannelBuffer((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.ChannelBuffer((nuint)0U);
     }
 }
 
@@ -468,7 +468,7 @@ namespace UnityEngine.Internal.Types {
         /// <summary>
         /// A new instance is built on every call. Nothing is cached or shared between calls.
         /// </summary>
-        public override object CreateInstance() => (object)new UnityEngine.Networking.ChannelPacket();
+        public override object CreateInstance() => new UnityEngine.Networking.ChannelPacket();
     }
 }
 
@@ -476,7 +476,7 @@ namespace UnityEngine.Internal.Types {
     public sealed class ChannelsActivator : UnityEngine.Internal.InstanceFactory {
         public ChannelsActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.Channels((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.Channels((nuint)0U);
     }
 }
 
@@ -503,7 +503,7 @@ namespace UnityEngine.Internal.Types {
 
 namespace UnityEngine.Internal.Types {
     public sealed class ClientSceneActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.ClientScene((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.ClientScene((nuint)0U);
     }
 }
 
@@ -516,7 +516,7 @@ namespace UnityEngine.Internal.Types {
 
 namespace UnityEngine.Internal.Types {
     public sealed class ConnectionArrayActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.ConnectionArray((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.ConnectionArray((nuint)0U);
     }
 }
 
@@ -527,19 +527,19 @@ namespace UnityEngine.Internal.Types {
     public sealed class FloatConversionActivator : UnityEngine.Internal.InstanceFactory {
         public FloatConversionActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.FloatConversion((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.FloatConversion((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class LocalClientActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.LocalClient((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.LocalClient((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class LogFilterActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.LogFilter((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.LogFilter((nuint)0U);
     }
 }
 
@@ -554,25 +554,25 @@ namespace UnityEngine.Internal.Types {
     public sealed class MsgTypeActivator : UnityEngine.Internal.InstanceFactory {
         public MsgTypeActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.MsgType((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.MsgType((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetBufferActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetBuffer((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetBuffer((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkAnimatorActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkAnimator((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkAnimator((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkBehaviourActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkBehaviour((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkBehaviour((nuint)0U);
     }
 }
 
@@ -584,31 +584,31 @@ namespace UnityEngine.Internal.Types {
     public sealed class NetworkBroadcastResultActivator : UnityEngine.Internal.InstanceFactory {
         public NetworkBroadcastResultActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkBroadcastResult();
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkBroadcastResult();
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkCRCActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkCRC((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkCRC((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkClientActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkClient((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkClient((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkConnectionActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkConnection((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkConnection((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkDiscoveryActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkDiscovery((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkDiscovery((nuint)0U);
     }
 }
 
@@ -619,13 +619,13 @@ namespace UnityEngine.Internal.Types {
     public sealed class NetworkHash128Activator : UnityEngine.Internal.InstanceFactory {
         public NetworkHash128Activator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkHash128();
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkHash128();
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkIdentityActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkIdentity((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkIdentity((nuint)0U);
     }
 }
 
@@ -636,31 +636,31 @@ namespace UnityEngine.Internal.Types {
     public sealed class NetworkInstanceIdActivator : UnityEngine.Internal.InstanceFactory {
         public NetworkInstanceIdActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkInstanceId();
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkInstanceId();
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkLobbyManagerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkLobbyManager((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkLobbyManager((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkLobbyPlayerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkLobbyPlayer((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkLobbyPlayer((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkManagerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkManager((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkManager((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkManagerHUDActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkManagerHUD((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkManagerHUD((nuint)0U);
     }
 }
 
@@ -668,31 +668,31 @@ namespace UnityEngine.Internal.Types {
     public sealed class NetworkMessageActivator : UnityEngine.Internal.InstanceFactory {
         public NetworkMessageActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkMessage((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkMessage((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkMessageHandlersActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkMessageHandlers((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkMessageHandlers((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkProximityCheckerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkProximityChecker((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkProximityChecker((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkReaderActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkReader((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkReader((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkSceneActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkScene((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkScene((nuint)0U);
     }
 }
 
@@ -703,13 +703,13 @@ namespace UnityEngine.Internal.Types {
     public sealed class NetworkSceneIdActivator : UnityEngine.Internal.InstanceFactory {
         public NetworkSceneIdActivator() {
         }
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkSceneId();
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkSceneId();
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkServerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkServer((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkServer((nuint)0U);
     }
 }
 
@@ -722,37 +722,37 @@ namespace UnityEngine.Internal.Types {
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkStartPositionActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkStartPosition((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkStartPosition((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkTransformActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkTransform((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkTransform((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkTransformChildActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkTransformChild((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkTransformChild((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkTransformVisualizerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkTransformVisualizer((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkTransformVisualizer((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class NetworkWriterActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.NetworkWriter((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.NetworkWriter((nuint)0U);
     }
 }
 
 namespace UnityEngine.Internal.Types {
     public sealed class PlayerControllerActivator : UnityEngine.Internal.InstanceFactory {
-        public override object CreateInstance() => (object)new UnityEngine.Networking.PlayerController((nuint)0U);
+        public override object CreateInstance() => new UnityEngine.Networking.PlayerController((nuint)0U);
     }
 }
 
