@@ -117,11 +117,11 @@ namespace TorriVio.Clients
         {
             // Namespace and command names match exactly and are case-sensitive. Unknown values are
             // logged and ignored, not treated as errors.
-            if (ns.Equals("webview"))
+            if (ns.Equals(JSNamespaces.Webview))
             {
                 ProcessWebViewCommand(command, parametrs);
             }
-            else if (ns.Equals("video"))
+            else if (ns.Equals(JSNamespaces.Video))
             {
                 await ProcessVideoViewCommand(command, parametrs);
             }
@@ -137,25 +137,25 @@ namespace TorriVio.Clients
         /// </summary>
         private void ProcessWebViewCommand(string command, Dictionary<string, string> parametrs)
         {
-            if (command.Equals("success"))
+            if (command.Equals(JSCommands.Success))
             {
                 OnJSClientRecievedSuccess();
             }
-            else if (command.Equals("fail"))
+            else if (command.Equals(JSCommands.Fail))
             {
                 OnJSClientRecievedFail();
             }
-            else if (command.Equals("close"))
+            else if (command.Equals(JSCommands.Close))
             {
                 OnJSClientRecievedClose();
             }
-            else if (command.Equals("vibrate"))
+            else if (command.Equals(JSCommands.Vibrate))
             {
                 OnJSClientRecievedVibrate();
             }
             else
             {
-                Logging.LogDebug("JS command: {0} for namespace: {1} is not supported", command, "webview");
+                Logging.LogDebug("JS command: {0} for namespace: {1} is not supported", command, JSNamespaces.Webview);
             }
         }
 
@@ -164,39 +164,39 @@ namespace TorriVio.Clients
         /// </summary>
         private async Task ProcessVideoViewCommand(string command, Dictionary<string, string> parametrs)
         {
-            if (command.Equals("load"))
+            if (command.Equals(JSCommands.Load))
             {
                 await LoadVideo(parametrs);
             }
-            else if (command.Equals("play"))
+            else if (command.Equals(JSCommands.Play))
             {
                 await PlayVideo(parametrs);
                 // The web view is hidden only after Play completes, so the native video shows
                 // through while it plays.
                 datasource.WebView.Opacity = 0;
             }
-            else if (command.Equals("pause"))
+            else if (command.Equals(JSCommands.Pause))
             {
                 // The web view is made visible again before the pause is awaited, so the ad's
                 // overlay comes back at once.
                 datasource.WebView.Opacity = 1;
                 await PauseVideo(parametrs);
             }
-            else if (command.Equals("mute"))
+            else if (command.Equals(JSCommands.Mute))
             {
                 datasource.VideoClient.SetMute(true);
             }
-            else if (command.Equals("enableStretching"))
+            else if (command.Equals(JSCommands.EnableStretch))
             {
                 datasource.VideoClient.SetStretch(true);
             }
-            else if (command.Equals("disableStretching"))
+            else if (command.Equals(JSCommands.DisableStretch))
             {
                 datasource.VideoClient.SetStretch(false);
             }
             else
             {
-                Logging.LogDebug("JS command: {0} for namespace: {1} is not supported", command, "video");
+                Logging.LogDebug("JS command: {0} for namespace: {1} is not supported", command, JSNamespaces.Video);
             }
         }
 
@@ -306,19 +306,19 @@ namespace TorriVio.Clients
 
         public async Task SetCurrentTime(double currenttime)
         {
-            await ExecuteEvent("currentTime", "video", currenttime);
+            await ExecuteEvent(JSEvent.CurrentTime, JSNamespaces.Video, currenttime);
             return;
         }
 
         public async Task SetDuration(double duration)
         {
-            await ExecuteEvent("duration", "video", duration);
+            await ExecuteEvent(JSEvent.Duration, JSNamespaces.Video, duration);
             return;
         }
 
         public async Task SetState(string state)
         {
-            await ExecuteEvent("state", "video", state);
+            await ExecuteEvent(JSEvent.State, JSNamespaces.Video, state);
             return;
         }
 

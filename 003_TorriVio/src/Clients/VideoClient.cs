@@ -85,19 +85,19 @@ namespace TorriVio.Clients
                 if (await IsFileValid(file))
                 {
                     this.datasource.VideoFile = file;
-                    state = "READY";
+                    state = VideoState.Ready;
                 }
                 else
                 {
                     // An empty cached file clears the whole asset folder, not just this file, so
                     // the server load starts from an empty folder.
                     await folder.DeleteAsync();
-                    state = "BROKEN";
+                    state = VideoState.Broken;
                 }
             }
             catch
             {
-                state = "BROKEN";
+                state = VideoState.Broken;
             }     
             return state;
         }
@@ -107,7 +107,7 @@ namespace TorriVio.Clients
             string state;
             try
             {
-                await datasource.JsClient.SetState("BUFFERING");
+                await datasource.JsClient.SetState(VideoState.Buffering);
 
                 // The whole asset folder is deleted and recreated before each download, so at most
                 // one cached video is kept at a time.
@@ -129,23 +129,23 @@ namespace TorriVio.Clients
                     if (await IsFileValid(file))
                     {
                         this.datasource.VideoFile = file;
-                        state = "READY";
+                        state = VideoState.Ready;
                     }
                     else
-                        state = "BROKEN";
+                        state = VideoState.Broken;
                 }
                 else
-                    state = "BROKEN";
+                    state = VideoState.Broken;
             }
             catch(HttpRequestException ex)
             {
                 OnVideoLoadingFailed(ex.ToString());
-                state = "BROKEN";
+                state = VideoState.Broken;
             }
             catch (Exception ex)
             {
                 OnVideoLoadingFailed(ex.ToString());
-                state = "BROKEN";
+                state = VideoState.Broken;
                 Logging.LogDebug(ex.Message);
             }
             return state;
@@ -211,7 +211,7 @@ namespace TorriVio.Clients
             // The cached file name is the last segment of the URI path, so two URIs ending in the
             // same file name share one cache entry.
             this.videoPath = Path.GetFileName(uri.AbsolutePath);
-            string state = "READY";
+            string state = VideoState.Ready;
 
             // A cached copy is tried first; a server download happens when no copy exists or the
             // cached one is unusable.
@@ -219,7 +219,7 @@ namespace TorriVio.Clients
             {
                 state = await LoadVideoFileLocal();
 
-                if(state == "BROKEN")
+                if(state == VideoState.Broken)
                     state = await LoadVideoFileFromServer(uri);
             }
             else
@@ -237,7 +237,7 @@ namespace TorriVio.Clients
             if (MediaPlayer.CanSeek && time >= 0)
                 MediaPlayer.Position = new TimeSpan(0, 0, 0, 0, time);
 
-            await datasource.JsClient.SetState("PLAYING");
+            await datasource.JsClient.SetState(VideoState.Playing);
 
             SetupTimer();
 
@@ -258,7 +258,7 @@ namespace TorriVio.Clients
             if (MediaPlayer.CanSeek && time >= 0)
                 MediaPlayer.Position = new TimeSpan(0, 0, 0, 0, time);
             StopTimer();
-            await datasource.JsClient.SetState("PAUSED");
+            await datasource.JsClient.SetState(VideoState.Paused);
             MediaPlayer.Pause();
             isNeedPlay = false;
         }
@@ -271,7 +271,7 @@ namespace TorriVio.Clients
         async void MediaPlayer_MediaEnded(object sender, RoutedEventArgs e)
         {
             StopTimer();
-            await datasource.JsClient.SetState("COMPLETE");
+            await datasource.JsClient.SetState(VideoState.Completed);
             // The web view is made fully opaque again once the video has finished.
             datasource.WebView.Opacity = 1;
             isNeedPlay = false;
