@@ -166,7 +166,7 @@ namespace WinRTBridge
 
 				// The cast requires the remapper instance to be a SerializationWeaverRemapper; any
 				// other type throws InvalidCastException.
-				return ((SerializationWeaverRemapper)(object)global::UnityEngine.Serialization.PPtrRemapper.Instance).canExecuteSerializationCallbacks;
+				return ((SerializationWeaverRemapper)global::UnityEngine.Serialization.PPtrRemapper.Instance).canExecuteSerializationCallbacks;
 			}
 
 			set
@@ -176,7 +176,7 @@ namespace WinRTBridge
 					return;
 				}
 
-				((SerializationWeaverRemapper)(object)global::UnityEngine.Serialization.PPtrRemapper.Instance).canExecuteSerializationCallbacks = value;
+				((SerializationWeaverRemapper)global::UnityEngine.Serialization.PPtrRemapper.Instance).canExecuteSerializationCallbacks = value;
 			}
 		}
 
