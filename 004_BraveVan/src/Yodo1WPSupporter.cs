@@ -39,7 +39,7 @@ namespace BraveVan
                     return false;
                 case AdvertisType.Video:
 
-                    // Only the AD3 slot uses the video ad, and only once it reports Ready; before
+                    // Only the Video type uses the video ad, and only once it reports Ready; before
                     // InitMSAD it is null, so this returns false.
                     return myInterAD_MS != null
                         && myInterAD_MS.State == InterstitialAdState.Ready;
@@ -108,7 +108,7 @@ namespace BraveVan
             if (!string.IsNullOrWhiteSpace(appID)
             && !string.IsNullOrWhiteSpace(adUnitID))
             {
-                // Only AD3 is set up; any other type is logged and refused.
+                // Only Video is set up; any other type is logged and refused.
                 if (adType == AdvertisType.Video)
                 {
                     // Calling this again makes a new ad; the old one keeps its handlers and may
